@@ -1,0 +1,247 @@
+#region usings
+
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.IO;
+using System.Net.Mail;
+using System.IO.IsolatedStorage;
+using System.Threading;
+using System.Collections;
+
+
+
+#endregion
+
+namespace QuadeRio
+{
+    #region TopMostMessageBox
+    /// <summary>
+    /// Message boxes owned by a throwaway form, so they stay above other windows.
+    /// </summary>
+    public static class TopMostMessageBox
+    {
+        public static DialogResult Show(string message)
+        {
+            return Show(message, String.Empty, MessageBoxButtons.OK);
+        }
+
+        public static DialogResult Show(string message, string title)
+        {
+            return Show(message, title, MessageBoxButtons.OK);
+        }
+
+        public static DialogResult Show(string message, string title, MessageBoxButtons buttons)
+        {
+            //Create a new hidden form 
+            Form topmostForm = new Form();
+
+
+            topmostForm.Size = new System.Drawing.Size(1, 1);
+            topmostForm.StartPosition = FormStartPosition.Manual;
+            System.Drawing.Rectangle rect = SystemInformation.VirtualScreen;
+            topmostForm.Location = new System.Drawing.Point(rect.Bottom + 10, rect.Right + 10);
+            // The owner is shown, focused and made topmost before the box opens, so the box comes
+            // up in front.
+            topmostForm.Show();
+            topmostForm.Focus();
+            topmostForm.BringToFront();
+            topmostForm.TopMost = true;
+
+            //Show the MessageBox as a modal dialog with the hidden form as the owner
+            DialogResult result = MessageBox.Show(topmostForm, message, title, buttons);
+
+            //Clean up the hidden form
+            topmostForm.Dispose();
+
+            return result;
+        }
+    } 
+    #endregion
+
+    public partial class frmMainControl : System.Windows.Forms.Form
+    {
+        #region delegates
+        public delegate void CloseDelagate();
+        delegate void UpdateStatusTextBox();
+        delegate void SetPbarMax(int Total);
+        delegate void CountCallback(int Total);
+        #endregion
+        #region new fields
+        public string strMessageBoxCaption;
+        private bool overwrite;
+        private Thread m_conv_thread;
+        private int conversion_type;
+        private TextBox output_textbox;
+        private SaveFileDialog save_file_dialog;
+        private FolderBrowserDialog select_path_dialog;
+        private ProgressBar pbarStatus;
+        private ComboBox opt_output_format;
+        private ComboBox opt_input_format;
+        private Button start_button;
+        private Button browse_button;
+        private string output_type;
+        #endregion
+        #region properties
+        public System.Collections.ArrayList srcMboxFiles;
+        #endregion
+
+        #region start button event
+        private void start_button_Click(object sender, EventArgs e) 
+        {
+            try
+            {
+                // While a conversion runs the button reads "&Cancel", but a click does not stop
+                // it. The worker is paused, the user is asked about overwriting, and the worker is
+                // resumed.
+                if (start_button.Text == "&Cancel") 
+                {
+                    if ( m_conv_thread != null)
+                        m_conv_thread.Suspend();
+                    string strMessageBoxText = "Do you want to overwrite any Existing file?";
+                    System.Windows.Forms.MessageBoxButtons msgbtn = MessageBoxButtons.YesNo;
+                    DialogResult result = MessageBox.Show(strMessageBoxText, strMessageBoxCaption, msgbtn, MessageBoxIcon.Question);
+                    // Only Yes sets overwrite, and any other answer clears it, so the latest
+                    // answer replaces an earlier one.
+                    if (result == DialogResult.Yes) overwrite = true; else overwrite = false;
+                    // Resume follows every answer, so the worker never stays suspended after the
+                    // dialog closes.
+                    if ( m_conv_thread != null) m_conv_thread.Resume();
+                   
+
+                } 
+                else 
+                {
+                    // Check for any parameter required
+                        
+                    pbarStatus.Maximum=srcMboxFiles.Count;
+
+
+                    // The progress bar maximum has already been set to 0 when nothing is selected.
+                    if(srcMboxFiles.Count==0)
+                    {
+                        string strMessage = "Must select at least one source mailbox!";
+                        System.Windows.Forms.MessageBoxButtons msgBtn = MessageBoxButtons.OK;
+                        DialogResult result = MessageBox.Show(strMessage, strMessageBoxCaption, msgBtn, MessageBoxIcon.Warning);
+                      
+                        return;
+                    }
+
+                    // A blank or whitespace-only path is rejected before any folder or thread is
+                    // created.
+                    if(output_textbox.Text.Trim()!=string.Empty)
+                    {
+
+                        // output_type is set only by a successful browse. Without one it stays
+                        // unset, neither branch matches, and no worker starts.
+                        if(output_type == "directory")
+                            {
+                                // The path may have been typed or edited by hand. CreateDirectory
+                                // also creates any missing parent folders.
+                                if(!Directory.Exists(output_textbox.Text)) 
+                                {
+                                    DirectoryInfo dirInfo = Directory.CreateDirectory(output_textbox.Text);
+                                }
+                                // Types 2 and 3 share one worker, as do 6 and 7. Type 0 never
+                                // reaches this branch because it takes the file branch.
+                                if (conversion_type == 2 || conversion_type == 3)
+                                    m_conv_thread = new Thread(new ThreadStart(PST2MBOX));
+                                else if (conversion_type == 1)
+                                    m_conv_thread = new Thread(new ThreadStart(EntIMAP2MBOX));
+                                else if (conversion_type == 4)
+                                    m_conv_thread = new Thread(new ThreadStart(PST2EML));
+                                else if (conversion_type == 5)
+                                    m_conv_thread = new Thread(new ThreadStart(PST2HTML));
+                                else if (conversion_type == 6 || conversion_type == 7)
+                                    m_conv_thread = new Thread(new ThreadStart(PST2PDF));
+                                else if (conversion_type == 8)
+                                    m_conv_thread = new Thread(new ThreadStart(EDB2EML));
+                                else if (conversion_type == 9)
+                                    m_conv_thread = new Thread(new ThreadStart(PST2MSG));
+                                else if (conversion_type == 10)
+                                    m_conv_thread = new Thread(new ThreadStart(ExportAllContact));
+                                // The inputs are locked while the worker runs, so the format and
+                                // source cannot change under it.
+                                if (m_conv_thread !=null)
+                                {
+                                    start_button.Text = "&Cancel";
+                                    browse_button.Enabled = false;
+                                    opt_input_format.Enabled = false;
+                                    opt_output_format.Enabled = false;
+                                }
+                                
+                                m_conv_thread.Start();
+                        }
+                        else if (output_type == "file")
+                        {
+                            m_conv_thread = new Thread(new ThreadStart(EML2MBOX));
+                            if (m_conv_thread != null)
+                            {
+                                start_button.Text = "&Cancel";
+                                opt_input_format.Enabled = false;
+                                opt_output_format.Enabled = false;
+                            }
+                            m_conv_thread.Start();
+                        }
+                    }
+                    else
+                    {
+                        string strMessage = "Output file name cannot be empty!";
+                        System.Windows.Forms.MessageBoxButtons msgBtn = MessageBoxButtons.OK;
+                        DialogResult result = MessageBox.Show(strMessage, strMessageBoxCaption, msgBtn, MessageBoxIcon.Warning);
+                        return;                        
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+        }
+        #endregion
+        #region output button event
+        private void browse_button_Click(object sender, EventArgs e) 
+        {
+            string timestamp, oDir;
+            // Type 0 writes a single output file, while every other type writes into a folder.
+            if (conversion_type != 0) 
+            {
+                // These are cleared first, so cancelling the dialog leaves the box empty and Start
+                // then reports the missing name.
+                output_textbox.Text = string.Empty;
+                select_path_dialog.SelectedPath = string.Empty;
+                if (select_path_dialog.ShowDialog() != DialogResult.OK) 
+                {
+                    return;
+                }
+
+                // yyyyMMdd-HHmmss gives one name per second. A second browse within the same
+                // second reuses the folder, because CreateDirectory does not fail on an existing
+                // one.
+                timestamp = System.DateTime.Now.ToString("yyyyMMdd-HHmmss");
+                oDir = select_path_dialog.SelectedPath;
+                oDir += @"\SyveTra" + timestamp;
+                // The folder is created as soon as it is chosen, even if Start is never pressed.
+                DirectoryInfo dirInfo= System.IO.Directory.CreateDirectory(oDir);
+                output_textbox.Text = oDir;
+                output_type = "directory";
+            } 
+            else if (conversion_type == 0) 
+            {
+                DateTime T = System.DateTime.Now;
+
+                timestamp = T.ToString("yyyyMMdd-HHmmss");
+                String str = "SyveTra".ToString() + timestamp;
+                // This suggests the same timestamped name as the folder case, and the user may
+                // change it.
+                save_file_dialog.FileName = str;
+                if (save_file_dialog.ShowDialog() == DialogResult.OK) 
+                {
+                    output_textbox.Text = save_file_dialog.FileName;
+                    output_type = "file";
+                }
+            }
+        }
+        #endregion
+    }
+}
