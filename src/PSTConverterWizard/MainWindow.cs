@@ -5,6 +5,9 @@ namespace PSTConverterWizard
 {
     public partial class MainWindow : Form
     {
+        private string strInstallationPath = Application.StartupPath + "\\";
+        private string m_strErrorFile = "ErrorLog.txt";
+
         private void WriteErrorLog(string strDescription)
         {
             try

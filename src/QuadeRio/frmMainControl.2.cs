@@ -11,7 +11,7 @@ using Aspose.Email.Mail;
 using Aspose.Email.Outlook;
 using Aspose.Email.Outlook.Pst;
 using Aspose.Email.Formats;
-using SautinSoft.UseOffice;
+using static SautinSoft.UseOffice;
 using iTextSharp.text.pdf; 
 using NReco.PdfGenerator; 
 using System.Data.SqlClient; 
@@ -53,7 +53,7 @@ namespace QuadeRio
                 {
                     try
                     {
-                        if (bCancel) break;
+                        if (blIsCancelPressed) break;
                         if ((blDemo) && (iCount >= 25)) break;
                         iCount += 1;
                         SetTotalFilesProgressValue(iCount);
@@ -85,7 +85,7 @@ namespace QuadeRio
                                 {
                                     // Common File Name
                                     string strConvertFileName = String.Empty, strFileName = String.Empty;
-                                    strConvertFileName = GetMessageFilename(msg1, iCount);
+                                    strConvertFileName = AppendSubFolderName(msg1, iCount);
                                     strFileName = folderPath + "\\" + strConvertFileName + ".msg";
                                     if(File.Exists(strFileName))
                                     {
@@ -111,7 +111,7 @@ namespace QuadeRio
                                     {
                                         // MHTML
                                         string strConvertFileName = String.Empty, strFileName = String.Empty;
-                                        strConvertFileName = GetMessageFilename(msg1, iCount);
+                                        strConvertFileName = AppendSubFolderName(msg1, iCount);
                                         strFileName = folderPath + "\\" + strConvertFileName + "";
                                         if (File.Exists(strFileName))
                                         {
@@ -138,7 +138,7 @@ namespace QuadeRio
                                         {
                                             MailMessage msgHtml = MailMessage.Load(strTempMsgFile, MailMessageLoadOptions.DefaultMsg);
                                             string strConvertFileName = String.Empty, strFileName = String.Empty;
-                                            strConvertFileName = GetMessageFilename(msg1, iCount);
+                                            strConvertFileName = AppendSubFolderName(msg1, iCount);
                                             strFileName = folderPath + "\\" + strConvertFileName + "";
                                             if (File.Exists(strFileName))
                                             {
@@ -223,7 +223,7 @@ namespace QuadeRio
                                 else if (iSavingType == (Int32)enumSavingOptions.EML)
                                 {
                                     string strConvertFileName = String.Empty, strFileName = String.Empty;
-                                    strConvertFileName = GetMessageFilename(msg1, iCount);
+                                    strConvertFileName = AppendSubFolderName(msg1, iCount);
                                     strFileName = folderPath + "\\" + strConvertFileName + ".eml";
                                     if (File.Exists(strFileName))
                                     {
@@ -319,7 +319,7 @@ namespace QuadeRio
 
                                         // target file name
                                         string strConvertFileName = String.Empty, strFileName = String.Empty;
-                                        strConvertFileName = GetMessageFilename(msgPdf, iCount);
+                                        strConvertFileName = AppendSubFolderName(msgPdf, iCount);
                                         strFileName = folderPath + "\\" + strConvertFileName + "";
                                         if (File.Exists(strFileName))
                                         {
@@ -479,7 +479,7 @@ namespace QuadeRio
 
                                         // target file name
                                         string strConvertFileName = String.Empty, strFileName = String.Empty;
-                                        strConvertFileName = GetMessageFilename(msgPrint, iCount);
+                                        strConvertFileName = AppendSubFolderName(msgPrint, iCount);
                                         strFileName = folderPath + "\\" + strConvertFileName + "";
                                         if (File.Exists(strFileName))
                                         {
@@ -586,7 +586,7 @@ namespace QuadeRio
 
                                         // target file name
                                         string strConvertFileName = String.Empty, strFileName = String.Empty;
-                                        strConvertFileName = GetMessageFilename(msgDoc, iCount);
+                                        strConvertFileName = AppendSubFolderName(msgDoc, iCount);
                                         strFileName = folderPath + "\\" + strConvertFileName + "";
                                         if (File.Exists(strFileName))
                                         {
@@ -604,7 +604,7 @@ namespace QuadeRio
                                         if (File.Exists(strFileName)) File.Delete(strFileName);
                                         else strFileName = folderPath + "\\" + iCount + "";
 
-                                        objUseOffice.ConvertFile(strHtmlFile, strFileName, (eDirection)21);
+                                        m_office.ConvertFile(strHtmlFile, strFileName, (eDirection)21);
                                         if (File.Exists(strHtmlFile)) File.Delete(strHtmlFile);
                                     }
                                     catch { }
@@ -691,7 +691,7 @@ namespace QuadeRio
 
                                         // target file name
                                         string strConvertFileName = String.Empty, strFileName = String.Empty;
-                                        strConvertFileName = GetMessageFilename(msgDocx, iCount);
+                                        strConvertFileName = AppendSubFolderName(msgDocx, iCount);
                                         strFileName = folderPath + "\\" + strConvertFileName + "";
                                         if (File.Exists(strFileName))
                                         {
@@ -709,7 +709,7 @@ namespace QuadeRio
                                         if (File.Exists(strFileName)) File.Delete(strFileName);
                                         else strFileName = folderPath + "\\" + iCount + "";
 
-                                        objUseOffice.ConvertFile(strHtmlFile, strFileName, (eDirection)19);
+                                        m_office.ConvertFile(strHtmlFile, strFileName, (eDirection)19);
                                         if (File.Exists(strHtmlFile)) File.Delete(strHtmlFile);
                                     }
                                     catch { }

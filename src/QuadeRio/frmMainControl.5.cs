@@ -13,230 +13,229 @@ namespace QuadeRio
         private void InitializeComponent()
         {
             var resources = new ComponentResourceManager(typeof(frmMainControl));
-            this.prgProgress = new ProgressBar();
-            this.openFileDialog2 = new OpenFileDialog();
-            this.txtPath = new TextBox();
-            this.saveFileDialog1 = new SaveFileDialog();
-            this.radioButton1 = new RadioButton();
-            this.txtRows = new TextBox();
-            this.Label1 = new Label();
-            this.label2 = new Label();
-            this.btnPrintPages = new Button();
-            this.folderBrowserDialog1 = new FolderBrowserDialog();
-            this.lblPath = new Label();
-            this.progressBar1 = new ProgressBar();
-            this.label9 = new Label();
-            this.label11 = new Label();
-            this.dataGridView1 = new DataGridView();
-            this.groupBox2 = new GroupBox();
-            this.pictureBox3 = new PictureBox();
-            this.pictureBox1 = new PictureBox();
-            this.btnCancel = new Button();
-            this.cmbTables = new ComboBox();
-            this.cmbFormat = new ComboBox();
-            this.lblSelectTable = new Label();
-            this.label4 = new Label();
-            this.btnPreview = new Button();
-            this.label22 = new Label();
-            this.btnBrowse = new Button();
-            this.pictureBox2 = new PictureBox();
-            ((ISupportInitialize)(this.dataGridView1)).BeginInit();
-            ((ISupportInitialize)(this.pictureBox3)).BeginInit();
-            ((ISupportInitialize)(this.pictureBox1)).BeginInit();
-            ((ISupportInitialize)(this.pictureBox2)).BeginInit();
+            this.prgTotalProgress = new ProgressBar();
+            this.opnDialog = new OpenFileDialog();
+            this.txtTargetPath = new TextBox();
+            this.saveDialog = new SaveFileDialog();
+            this.optFile = new RadioButton();
+            this.txtSourcePath = new TextBox();
+            this.lblTargetPath = new Label();
+            this.lblSourcePath = new Label();
+            this.cmdClose = new Button();
+            this.BrowseFolderDialog = new FolderBrowserDialog();
+            this.lblCurrentProgress = new Label();
+            this.prgCurrentProgress = new ProgressBar();
+            this.lblCurrentProcess = new Label();
+            this.lblTotalProgress = new Label();
+            this.dgResult = new DataGridView();
+            this.grpOptions = new GroupBox();
+            this.picCancel = new PictureBox();
+            this.imgConvert = new PictureBox();
+            this.cmdMerge = new Button();
+            this.cmbDateFormat = new ComboBox();
+            this.cmbFolderStructure = new ComboBox();
+            this.lblFolderStructure = new Label();
+            this.lblDateFormat = new Label();
+            this.cmdSelect = new Button();
+            this.lblTipInfo = new Label();
+            this.cmdTargetBrowse = new Button();
+            this.picBanner = new PictureBox();
+            ((ISupportInitialize)(this.dgResult)).BeginInit();
+            ((ISupportInitialize)(this.picCancel)).BeginInit();
+            ((ISupportInitialize)(this.imgConvert)).BeginInit();
+            ((ISupportInitialize)(this.picBanner)).BeginInit();
             this.SuspendLayout();
             // 
-            // prgProgress
+            // prgTotalProgress
             // 
-            this.prgProgress.Location = new Point(569, 403);
-            this.prgProgress.Name = "prgProgress";
-            this.prgProgress.Size = new Size(31, 9);
-            this.prgProgress.TabIndex = 51;
-            this.prgProgress.Visible = false;
+            this.prgTotalProgress.Location = new Point(569, 403);
+            this.prgTotalProgress.Name = "prgTotalProgress";
+            this.prgTotalProgress.Size = new Size(31, 9);
+            this.prgTotalProgress.TabIndex = 51;
+            this.prgTotalProgress.Visible = false;
             // 
-            // openFileDialog2
+            // opnDialog
             // 
-            this.openFileDialog2.FileName = "openFileDialog2";
+            this.opnDialog.FileName = "opnDialog";
             // 
-            // txtPath
+            // txtTargetPath
             // 
-            this.txtPath.BackColor = Color.White;
-            this.txtPath.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
-            this.txtPath.Location = new Point(204, 127);
-            this.txtPath.Name = "txtPath";
-            this.txtPath.ReadOnly = true;
-            this.txtPath.Size = new Size(399, 23);
-            this.txtPath.TabIndex = 12;
+            this.txtTargetPath.BackColor = Color.White;
+            this.txtTargetPath.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            this.txtTargetPath.Location = new Point(204, 127);
+            this.txtTargetPath.Name = "txtTargetPath";
+            this.txtTargetPath.ReadOnly = true;
+            this.txtTargetPath.Size = new Size(399, 23);
+            this.txtTargetPath.TabIndex = 12;
             // 
-            // saveFileDialog1
+            // saveDialog
             // 
-            this.saveFileDialog1.Filter = "All Files(*.*)|*.*";
-            this.saveFileDialog1.FileOk += new CancelEventHandler(this.PassToSaveName);
+            this.saveDialog.Filter = "All Files(*.*)|*.*";
+            this.saveDialog.FileOk += new CancelEventHandler(this.PassToSaveName);
             // 
-            // radioButton1
+            // optFile
             // 
-            this.radioButton1.Location = new Point(0, 0);
-            this.radioButton1.Name = "radioButton1";
-            this.radioButton1.Size = new Size(104, 24);
-            this.radioButton1.TabIndex = 0;
+            this.optFile.Location = new Point(0, 0);
+            this.optFile.Name = "optFile";
+            this.optFile.Size = new Size(104, 24);
+            this.optFile.TabIndex = 0;
             // 
-            // txtRows
+            // txtSourcePath
             // 
-            this.txtRows.BackColor = Color.White;
-            this.txtRows.Location = new Point(250, 430);
-            this.txtRows.Name = "txtRows";
-            this.txtRows.ReadOnly = true;
-            this.txtRows.Size = new Size(184, 20);
-            this.txtRows.TabIndex = 43;
-            this.txtRows.Visible = false;
+            this.txtSourcePath.BackColor = Color.White;
+            this.txtSourcePath.Location = new Point(250, 430);
+            this.txtSourcePath.Name = "txtSourcePath";
+            this.txtSourcePath.ReadOnly = true;
+            this.txtSourcePath.Size = new Size(184, 20);
+            this.txtSourcePath.TabIndex = 43;
+            this.txtSourcePath.Visible = false;
             // 
-            // Label1
+            // lblTargetPath
             // 
-            this.Label1.AutoSize = true;
-            this.Label1.BackColor = SystemColors.ButtonHighlight;
-            this.Label1.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
-            this.Label1.Location = new Point(225, 128);
-            this.Label1.Name = "Label1";
-            this.Label1.Size = new Size(0, 16);
-            this.Label1.TabIndex = 48;
+            this.lblTargetPath.AutoSize = true;
+            this.lblTargetPath.BackColor = SystemColors.ButtonHighlight;
+            this.lblTargetPath.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+            this.lblTargetPath.Location = new Point(225, 128);
+            this.lblTargetPath.Name = "lblTargetPath";
+            this.lblTargetPath.Size = new Size(0, 16);
+            this.lblTargetPath.TabIndex = 48;
             // 
-            // label2
+            // lblSourcePath
             // 
-            this.label2.AutoSize = true;
-            this.label2.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
-            this.label2.Location = new Point(16, 652);
-            this.label2.Name = "label2";
-            this.label2.Size = new Size(0, 15);
-            this.label2.TabIndex = 47;
+            this.lblSourcePath.AutoSize = true;
+            this.lblSourcePath.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+            this.lblSourcePath.Location = new Point(16, 652);
+            this.lblSourcePath.Name = "lblSourcePath";
+            this.lblSourcePath.Size = new Size(0, 15);
+            this.lblSourcePath.TabIndex = 47;
             // 
-            // btnPrintPages
+            // cmdClose
             // 
-            this.btnPrintPages.Location = new Point(543, 428);
-            this.btnPrintPages.Name = "btnPrintPages";
-            this.btnPrintPages.Size = new Size(75, 23);
-            this.btnPrintPages.TabIndex = 75;
-            this.btnPrintPages.Visible = false;
+            this.cmdClose.Location = new Point(543, 428);
+            this.cmdClose.Name = "cmdClose";
+            this.cmdClose.Size = new Size(75, 23);
+            this.cmdClose.TabIndex = 75;
+            this.cmdClose.Visible = false;
             // 
-            // lblPath
+            // lblCurrentProgress
             // 
-            this.lblPath.AutoSize = true;
-            this.lblPath.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
-            this.lblPath.Location = new Point(413, 652);
-            this.lblPath.Name = "lblPath";
-            this.lblPath.Size = new Size(0, 16);
-            this.lblPath.TabIndex = 57;
+            this.lblCurrentProgress.AutoSize = true;
+            this.lblCurrentProgress.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+            this.lblCurrentProgress.Location = new Point(413, 652);
+            this.lblCurrentProgress.Name = "lblCurrentProgress";
+            this.lblCurrentProgress.Size = new Size(0, 16);
+            this.lblCurrentProgress.TabIndex = 57;
             // 
-            // progressBar1
+            // prgCurrentProgress
             // 
-            this.progressBar1.BackColor = Color.Red;
-            this.progressBar1.ForeColor = Color.Red;
-            this.progressBar1.Location = new Point(33, 244);
-            this.progressBar1.Name = "progressBar1";
-            this.progressBar1.Size = new Size(441, 10);
-            this.progressBar1.Step = 1;
-            this.progressBar1.Style = ProgressBarStyle.Marquee;
-            this.progressBar1.TabIndex = 59;
-            this.progressBar1.Visible = false;
+            this.prgCurrentProgress.BackColor = Color.Red;
+            this.prgCurrentProgress.ForeColor = Color.Red;
+            this.prgCurrentProgress.Location = new Point(33, 244);
+            this.prgCurrentProgress.Name = "prgCurrentProgress";
+            this.prgCurrentProgress.Size = new Size(441, 10);
+            this.prgCurrentProgress.Step = 1;
+            this.prgCurrentProgress.Style = ProgressBarStyle.Marquee;
+            this.prgCurrentProgress.TabIndex = 59;
+            this.prgCurrentProgress.Visible = false;
             // 
-            // label9
+            // lblCurrentProcess
             // 
-            this.label9.AutoSize = true;
-            this.label9.BackColor = Color.Transparent;
-            this.label9.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
-            this.label9.ForeColor = Color.Black;
-            this.label9.Location = new Point(406, 414);
-            this.label9.Name = "label9";
-            this.label9.Size = new Size(100, 13);
-            this.label9.TabIndex = 66;
-            this.label9.Text = "Creating Format....";
-            this.label9.Visible = false;
+            this.lblCurrentProcess.AutoSize = true;
+            this.lblCurrentProcess.BackColor = Color.Transparent;
+            this.lblCurrentProcess.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            this.lblCurrentProcess.ForeColor = Color.Black;
+            this.lblCurrentProcess.Location = new Point(406, 414);
+            this.lblCurrentProcess.Name = "lblCurrentProcess";
+            this.lblCurrentProcess.Size = new Size(100, 13);
+            this.lblCurrentProcess.TabIndex = 66;
+            this.lblCurrentProcess.Text = "Creating Format....";
+            this.lblCurrentProcess.Visible = false;
             // 
-            // label11
+            // lblTotalProgress
             // 
-            this.label11.AutoSize = true;
-            this.label11.BackColor = Color.White;
-            this.label11.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
-            this.label11.ForeColor = Color.Black;
-            this.label11.Location = new Point(31, 227);
-            this.label11.Name = "label11";
-            this.label11.Size = new Size(225, 14);
-            this.label11.TabIndex = 67;
-            this.label11.Text = "Please select the destination to save...";
-            this.label11.Visible = false;
+            this.lblTotalProgress.AutoSize = true;
+            this.lblTotalProgress.BackColor = Color.White;
+            this.lblTotalProgress.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            this.lblTotalProgress.ForeColor = Color.Black;
+            this.lblTotalProgress.Location = new Point(31, 227);
+            this.lblTotalProgress.Name = "lblTotalProgress";
+            this.lblTotalProgress.Size = new Size(225, 14);
+            this.lblTotalProgress.TabIndex = 67;
+            this.lblTotalProgress.Text = "Please select the destination to save...";
+            this.lblTotalProgress.Visible = false;
             // 
-            // dataGridView1
+            // dgResult
             // 
-            this.dataGridView1.AllowUserToAddRows = false;
-            this.dataGridView1.BackgroundColor = Color.FromArgb(224, 224, 224);
-            this.dataGridView1.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
-            this.dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridView1.Location = new Point(67, 431);
-            this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.ReadOnly = true;
-            this.dataGridView1.RowHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
-            this.dataGridView1.RowHeadersVisible = false;
-            this.dataGridView1.RowTemplate.DefaultCellStyle.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
-            this.dataGridView1.RowTemplate.DefaultCellStyle.ForeColor = Color.Green;
-            this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            this.dataGridView1.Size = new Size(216, 10);
-            this.dataGridView1.TabIndex = 49;
-            this.dataGridView1.Visible = false;
-            this.dataGridView1.CellContentClick += new DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
+            this.dgResult.AllowUserToAddRows = false;
+            this.dgResult.BackgroundColor = Color.FromArgb(224, 224, 224);
+            this.dgResult.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
+            this.dgResult.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgResult.Location = new Point(67, 431);
+            this.dgResult.Name = "dgResult";
+            this.dgResult.ReadOnly = true;
+            this.dgResult.RowHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
+            this.dgResult.RowHeadersVisible = false;
+            this.dgResult.RowTemplate.DefaultCellStyle.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            this.dgResult.RowTemplate.DefaultCellStyle.ForeColor = Color.Green;
+            this.dgResult.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            this.dgResult.Size = new Size(216, 10);
+            this.dgResult.TabIndex = 49;
+            this.dgResult.Visible = false;
             // 
-            // groupBox2
+            // grpOptions
             // 
-            this.groupBox2.BackColor = Color.Transparent;
-            this.groupBox2.FlatStyle = FlatStyle.Popup;
-            this.groupBox2.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
-            this.groupBox2.Location = new Point(569, 361);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new Size(22, 13);
-            this.groupBox2.TabIndex = 63;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "Label10";
-            this.groupBox2.Visible = false;
+            this.grpOptions.BackColor = Color.Transparent;
+            this.grpOptions.FlatStyle = FlatStyle.Popup;
+            this.grpOptions.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            this.grpOptions.Location = new Point(569, 361);
+            this.grpOptions.Name = "grpOptions";
+            this.grpOptions.Size = new Size(22, 13);
+            this.grpOptions.TabIndex = 63;
+            this.grpOptions.TabStop = false;
+            this.grpOptions.Text = "Label10";
+            this.grpOptions.Visible = false;
             // 
-            // pictureBox3
+            // picCancel
             // 
-            this.pictureBox3.Location = new Point(0, 0);
-            this.pictureBox3.Name = "pictureBox3";
-            this.pictureBox3.Size = new Size(100, 10);
-            this.pictureBox3.TabIndex = 92;
-            this.pictureBox3.TabStop = false;
-            this.pictureBox3.Visible = false;
+            this.picCancel.Location = new Point(0, 0);
+            this.picCancel.Name = "picCancel";
+            this.picCancel.Size = new Size(100, 10);
+            this.picCancel.TabIndex = 92;
+            this.picCancel.TabStop = false;
+            this.picCancel.Visible = false;
             // 
-            // pictureBox1
+            // imgConvert
             // 
-            this.pictureBox1.BackColor = Color.Transparent;
-            this.pictureBox1.Cursor = Cursors.Hand;
-            this.pictureBox1.Location = new Point(502, 361);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new Size(108, 36);
-            this.pictureBox1.TabIndex = 74;
-            this.pictureBox1.TabStop = false;
-            this.pictureBox1.Click += new EventHandler(this.pictureBox1_Click);
+            this.imgConvert.BackColor = Color.Transparent;
+            this.imgConvert.Cursor = Cursors.Hand;
+            this.imgConvert.Location = new Point(502, 361);
+            this.imgConvert.Name = "imgConvert";
+            this.imgConvert.Size = new Size(108, 36);
+            this.imgConvert.TabIndex = 74;
+            this.imgConvert.TabStop = false;
+            this.imgConvert.Click += new EventHandler(this.imgConvert_Click);
             // 
-            // btnCancel
+            // cmdMerge
             // 
-            this.btnCancel.BackColor = Color.White;
-            this.btnCancel.BackgroundImageLayout = ImageLayout.None;
-            this.btnCancel.Enabled = false;
-            this.btnCancel.FlatAppearance.BorderSize = 0;
-            this.btnCancel.FlatStyle = FlatStyle.Flat;
-            this.btnCancel.ForeColor = Color.White;
-            this.btnCancel.Location = new Point(192, 403);
-            this.btnCancel.Margin = new Padding(4);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(109, 38);
-            this.btnCancel.TabIndex = 78;
-            this.btnCancel.UseVisualStyleBackColor = false;
+            this.cmdMerge.BackColor = Color.White;
+            this.cmdMerge.BackgroundImageLayout = ImageLayout.None;
+            this.cmdMerge.Enabled = false;
+            this.cmdMerge.FlatAppearance.BorderSize = 0;
+            this.cmdMerge.FlatStyle = FlatStyle.Flat;
+            this.cmdMerge.ForeColor = Color.White;
+            this.cmdMerge.Location = new Point(192, 403);
+            this.cmdMerge.Margin = new Padding(4);
+            this.cmdMerge.Name = "cmdMerge";
+            this.cmdMerge.Size = new Size(109, 38);
+            this.cmdMerge.TabIndex = 78;
+            this.cmdMerge.UseVisualStyleBackColor = false;
             // 
-            // cmbTables
+            // cmbDateFormat
             // 
-            this.cmbTables.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.cmbTables.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
-            this.cmbTables.FormattingEnabled = true;
-            this.cmbTables.Items.AddRange(new object[] {
+            this.cmbDateFormat.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cmbDateFormat.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+            this.cmbDateFormat.FormattingEnabled = true;
+            this.cmbDateFormat.Items.AddRange(new object[] {
             "OUTPUT1(10MB)",
             "OUTPUT2(200MB)",
             "OUTPUT3(400MB)",
@@ -247,18 +246,18 @@ namespace QuadeRio
             "OUTPUT8(1400MB)",
             "OUTPUT9(1600MB)",
             "OUTPUT10(1800MB)"});
-            this.cmbTables.Location = new Point(205, 78);
-            this.cmbTables.Name = "cmbTables";
-            this.cmbTables.Size = new Size(398, 24);
-            this.cmbTables.TabIndex = 84;
-            this.cmbTables.SelectedIndexChanged += new EventHandler(this.cmbTables_SelectedIndexChanged);
+            this.cmbDateFormat.Location = new Point(205, 78);
+            this.cmbDateFormat.Name = "cmbDateFormat";
+            this.cmbDateFormat.Size = new Size(398, 24);
+            this.cmbDateFormat.TabIndex = 84;
+            this.cmbDateFormat.SelectedIndexChanged += new EventHandler(this.cmbDateFormat_SelectedIndexChanged);
             // 
-            // cmbFormat
+            // cmbFolderStructure
             // 
-            this.cmbFormat.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.cmbFormat.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
-            this.cmbFormat.FormattingEnabled = true;
-            this.cmbFormat.Items.AddRange(new object[] {
+            this.cmbFolderStructure.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cmbFolderStructure.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+            this.cmbFolderStructure.FormattingEnabled = true;
+            this.cmbFolderStructure.Items.AddRange(new object[] {
             "PDF",
             "XLS",
             "XLSX",
@@ -270,87 +269,87 @@ namespace QuadeRio
             "ODT",
             "CSV",
             "FORMAT"});
-            this.cmbFormat.Location = new Point(205, 28);
-            this.cmbFormat.Name = "cmbFormat";
-            this.cmbFormat.Size = new Size(118, 24);
-            this.cmbFormat.TabIndex = 86;
-            this.cmbFormat.SelectedIndexChanged += new EventHandler(this.cmbFormat_SelectedIndexChanged);
+            this.cmbFolderStructure.Location = new Point(205, 28);
+            this.cmbFolderStructure.Name = "cmbFolderStructure";
+            this.cmbFolderStructure.Size = new Size(118, 24);
+            this.cmbFolderStructure.TabIndex = 86;
+            this.cmbFolderStructure.SelectedIndexChanged += new EventHandler(this.cmbFolderStructure_SelectedIndexChanged);
             // 
-            // lblSelectTable
+            // lblFolderStructure
             // 
-            this.lblSelectTable.AutoSize = true;
-            this.lblSelectTable.BackColor = Color.Transparent;
-            this.lblSelectTable.Font = new Font("Microsoft Sans Serif", 11.25F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
-            this.lblSelectTable.ForeColor = Color.Black;
-            this.lblSelectTable.Location = new Point(14, 29);
-            this.lblSelectTable.Name = "lblSelectTable";
-            this.lblSelectTable.Size = new Size(178, 18);
-            this.lblSelectTable.TabIndex = 87;
-            this.lblSelectTable.Text = "Select Output type:";
+            this.lblFolderStructure.AutoSize = true;
+            this.lblFolderStructure.BackColor = Color.Transparent;
+            this.lblFolderStructure.Font = new Font("Microsoft Sans Serif", 11.25F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            this.lblFolderStructure.ForeColor = Color.Black;
+            this.lblFolderStructure.Location = new Point(14, 29);
+            this.lblFolderStructure.Name = "lblFolderStructure";
+            this.lblFolderStructure.Size = new Size(178, 18);
+            this.lblFolderStructure.TabIndex = 87;
+            this.lblFolderStructure.Text = "Select Output type:";
             // 
-            // label4
+            // lblDateFormat
             // 
-            this.label4.AutoSize = true;
-            this.label4.BackColor = Color.Transparent;
-            this.label4.Font = new Font("Microsoft Sans Serif", 11.25F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
-            this.label4.ForeColor = Color.Black;
-            this.label4.Location = new Point(27, 77);
-            this.label4.Name = "label4";
-            this.label4.Size = new Size(159, 18);
-            this.label4.TabIndex = 88;
-            this.label4.Text = "Select the data to export";
+            this.lblDateFormat.AutoSize = true;
+            this.lblDateFormat.BackColor = Color.Transparent;
+            this.lblDateFormat.Font = new Font("Microsoft Sans Serif", 11.25F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            this.lblDateFormat.ForeColor = Color.Black;
+            this.lblDateFormat.Location = new Point(27, 77);
+            this.lblDateFormat.Name = "lblDateFormat";
+            this.lblDateFormat.Size = new Size(159, 18);
+            this.lblDateFormat.TabIndex = 88;
+            this.lblDateFormat.Text = "Select the data to export";
             // 
-            // btnPreview
+            // cmdSelect
             // 
-            this.btnPreview.BackColor = Color.RoyalBlue;
-            this.btnPreview.FlatAppearance.BorderColor = Color.RoyalBlue;
-            this.btnPreview.FlatAppearance.BorderSize = 0;
-            this.btnPreview.FlatStyle = FlatStyle.Flat;
-            this.btnPreview.Font = new Font("Times New Roman", 14.25F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
-            this.btnPreview.ForeColor = Color.White;
-            this.btnPreview.Location = new Point(495, 231);
-            this.btnPreview.Name = "btnPreview";
-            this.btnPreview.Size = new Size(108, 37);
-            this.btnPreview.TabIndex = 89;
-            this.btnPreview.Text = "Convert";
-            this.btnPreview.UseVisualStyleBackColor = false;
-            this.btnPreview.Click += new EventHandler(this.btnPreview_Click);
+            this.cmdSelect.BackColor = Color.RoyalBlue;
+            this.cmdSelect.FlatAppearance.BorderColor = Color.RoyalBlue;
+            this.cmdSelect.FlatAppearance.BorderSize = 0;
+            this.cmdSelect.FlatStyle = FlatStyle.Flat;
+            this.cmdSelect.Font = new Font("Times New Roman", 14.25F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            this.cmdSelect.ForeColor = Color.White;
+            this.cmdSelect.Location = new Point(495, 231);
+            this.cmdSelect.Name = "cmdSelect";
+            this.cmdSelect.Size = new Size(108, 37);
+            this.cmdSelect.TabIndex = 89;
+            this.cmdSelect.Text = "Convert";
+            this.cmdSelect.UseVisualStyleBackColor = false;
+            this.cmdSelect.Click += new EventHandler(this.start_button_Click);
             // 
-            // label22
+            // lblTipInfo
             // 
-            this.label22.AutoSize = true;
-            this.label22.BackColor = Color.Transparent;
-            this.label22.Font = new Font("Microsoft Sans Serif", 11.25F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
-            this.label22.ForeColor = Color.Black;
-            this.label22.Location = new Point(45, 128);
-            this.label22.Name = "label22";
-            this.label22.Size = new Size(141, 18);
-            this.label22.TabIndex = 90;
-            this.label22.Text = "Destination Location";
+            this.lblTipInfo.AutoSize = true;
+            this.lblTipInfo.BackColor = Color.Transparent;
+            this.lblTipInfo.Font = new Font("Microsoft Sans Serif", 11.25F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            this.lblTipInfo.ForeColor = Color.Black;
+            this.lblTipInfo.Location = new Point(45, 128);
+            this.lblTipInfo.Name = "lblTipInfo";
+            this.lblTipInfo.Size = new Size(141, 18);
+            this.lblTipInfo.TabIndex = 90;
+            this.lblTipInfo.Text = "Destination Location";
             // 
-            // btnBrowse
+            // cmdTargetBrowse
             // 
-            this.btnBrowse.BackColor = Color.FromArgb(224, 224, 224);
-            this.btnBrowse.FlatAppearance.BorderColor = Color.Black;
-            this.btnBrowse.FlatStyle = FlatStyle.Flat;
-            this.btnBrowse.Font = new Font("Times New Roman", 9.75F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
-            this.btnBrowse.ForeColor = Color.Black;
-            this.btnBrowse.Location = new Point(495, 158);
-            this.btnBrowse.Name = "btnBrowse";
-            this.btnBrowse.Size = new Size(108, 29);
-            this.btnBrowse.TabIndex = 91;
-            this.btnBrowse.Text = "Browse";
-            this.btnBrowse.UseVisualStyleBackColor = false;
-            this.btnBrowse.Click += new EventHandler(this.btnBrowse_Click);
+            this.cmdTargetBrowse.BackColor = Color.FromArgb(224, 224, 224);
+            this.cmdTargetBrowse.FlatAppearance.BorderColor = Color.Black;
+            this.cmdTargetBrowse.FlatStyle = FlatStyle.Flat;
+            this.cmdTargetBrowse.Font = new Font("Times New Roman", 9.75F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            this.cmdTargetBrowse.ForeColor = Color.Black;
+            this.cmdTargetBrowse.Location = new Point(495, 158);
+            this.cmdTargetBrowse.Name = "cmdTargetBrowse";
+            this.cmdTargetBrowse.Size = new Size(108, 29);
+            this.cmdTargetBrowse.TabIndex = 91;
+            this.cmdTargetBrowse.Text = "Browse";
+            this.cmdTargetBrowse.UseVisualStyleBackColor = false;
+            this.cmdTargetBrowse.Click += new EventHandler(this.browse_button_Click);
             // 
-            // pictureBox2
+            // picBanner
             // 
-            this.pictureBox2.BackColor = Color.White;
-            this.pictureBox2.Location = new Point(0, 214);
-            this.pictureBox2.Name = "pictureBox2";
-            this.pictureBox2.Size = new Size(639, 67);
-            this.pictureBox2.TabIndex = 93;
-            this.pictureBox2.TabStop = false;
+            this.picBanner.BackColor = Color.White;
+            this.picBanner.Location = new Point(0, 214);
+            this.picBanner.Name = "picBanner";
+            this.picBanner.Size = new Size(639, 67);
+            this.picBanner.TabIndex = 93;
+            this.picBanner.TabStop = false;
             // 
             // frmMainControl
             // 
@@ -358,29 +357,29 @@ namespace QuadeRio
             this.BackColor = Color.Khaki;
             this.BackgroundImageLayout = ImageLayout.None;
             this.ClientSize = new Size(629, 281);
-            this.Controls.Add(this.btnBrowse);
-            this.Controls.Add(this.label22);
-            this.Controls.Add(this.btnPreview);
-            this.Controls.Add(this.label4);
-            this.Controls.Add(this.lblSelectTable);
-            this.Controls.Add(this.cmbFormat);
-            this.Controls.Add(this.cmbTables);
-            this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.pictureBox1);
-            this.Controls.Add(this.pictureBox3);
-            this.Controls.Add(this.dataGridView1);
-            this.Controls.Add(this.txtPath);
-            this.Controls.Add(this.label11);
-            this.Controls.Add(this.label9);
-            this.Controls.Add(this.groupBox2);
-            this.Controls.Add(this.progressBar1);
-            this.Controls.Add(this.lblPath);
-            this.Controls.Add(this.prgProgress);
-            this.Controls.Add(this.txtRows);
-            this.Controls.Add(this.Label1);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.btnPrintPages);
-            this.Controls.Add(this.pictureBox2);
+            this.Controls.Add(this.cmdTargetBrowse);
+            this.Controls.Add(this.lblTipInfo);
+            this.Controls.Add(this.cmdSelect);
+            this.Controls.Add(this.lblDateFormat);
+            this.Controls.Add(this.lblFolderStructure);
+            this.Controls.Add(this.cmbFolderStructure);
+            this.Controls.Add(this.cmbDateFormat);
+            this.Controls.Add(this.cmdMerge);
+            this.Controls.Add(this.imgConvert);
+            this.Controls.Add(this.picCancel);
+            this.Controls.Add(this.dgResult);
+            this.Controls.Add(this.txtTargetPath);
+            this.Controls.Add(this.lblTotalProgress);
+            this.Controls.Add(this.lblCurrentProcess);
+            this.Controls.Add(this.grpOptions);
+            this.Controls.Add(this.prgCurrentProgress);
+            this.Controls.Add(this.lblCurrentProgress);
+            this.Controls.Add(this.prgTotalProgress);
+            this.Controls.Add(this.txtSourcePath);
+            this.Controls.Add(this.lblTargetPath);
+            this.Controls.Add(this.lblSourcePath);
+            this.Controls.Add(this.cmdClose);
+            this.Controls.Add(this.picBanner);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
@@ -389,10 +388,10 @@ namespace QuadeRio
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "DB_Wizard_Enterprise";
             this.Load += new EventHandler(this.frmMainControl_Load);
-            ((ISupportInitialize)(this.dataGridView1)).EndInit();
-            ((ISupportInitialize)(this.pictureBox3)).EndInit();
-            ((ISupportInitialize)(this.pictureBox1)).EndInit();
-            ((ISupportInitialize)(this.pictureBox2)).EndInit();
+            ((ISupportInitialize)(this.dgResult)).EndInit();
+            ((ISupportInitialize)(this.picCancel)).EndInit();
+            ((ISupportInitialize)(this.imgConvert)).EndInit();
+            ((ISupportInitialize)(this.picBanner)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

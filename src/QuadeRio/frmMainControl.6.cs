@@ -68,7 +68,6 @@ namespace QuadeRio
         delegate void CountCallback(int Total);
         #endregion
         #region new fields
-        public string strMessageBoxCaption;
         private bool overwrite;
         private Thread m_conv_thread;
         private int conversion_type;
@@ -83,7 +82,6 @@ namespace QuadeRio
         private string output_type;
         #endregion
         #region properties
-        public System.Collections.ArrayList srcMboxFiles;
         #endregion
 
         #region start button event
@@ -94,7 +92,7 @@ namespace QuadeRio
                 // While a conversion runs the button reads "&Cancel", but a click does not stop
                 // it. The worker is paused, the user is asked about overwriting, and the worker is
                 // resumed.
-                if (start_button.Text == "&Cancel") 
+                if (cmdSelect.Text == "&Cancel") 
                 {
                     if ( m_conv_thread != null)
                         m_conv_thread.Suspend();
@@ -114,7 +112,7 @@ namespace QuadeRio
                 {
                     // Check for any parameter required
                         
-                    pbarStatus.Maximum=srcMboxFiles.Count;
+                    prgTotalProgress.Maximum=srcMboxFiles.Count;
 
 
                     // The progress bar maximum has already been set to 0 when nothing is selected.
@@ -129,7 +127,7 @@ namespace QuadeRio
 
                     // A blank or whitespace-only path is rejected before any folder or thread is
                     // created.
-                    if(output_textbox.Text.Trim()!=string.Empty)
+                    if(txtTargetPath.Text.Trim()!=string.Empty)
                     {
 
                         // output_type is set only by a successful browse. Without one it stays
@@ -138,48 +136,30 @@ namespace QuadeRio
                             {
                                 // The path may have been typed or edited by hand. CreateDirectory
                                 // also creates any missing parent folders.
-                                if(!Directory.Exists(output_textbox.Text)) 
+                                if(!Directory.Exists(txtTargetPath.Text)) 
                                 {
-                                    DirectoryInfo dirInfo = Directory.CreateDirectory(output_textbox.Text);
+                                    DirectoryInfo dirInfo = Directory.CreateDirectory(txtTargetPath.Text);
                                 }
-                                // Types 2 and 3 share one worker, as do 6 and 7. Type 0 never
-                                // reaches this branch because it takes the file branch.
-                                if (conversion_type == 2 || conversion_type == 3)
-                                    m_conv_thread = new Thread(new ThreadStart(PST2MBOX));
-                                else if (conversion_type == 1)
-                                    m_conv_thread = new Thread(new ThreadStart(EntIMAP2MBOX));
-                                else if (conversion_type == 4)
-                                    m_conv_thread = new Thread(new ThreadStart(PST2EML));
-                                else if (conversion_type == 5)
-                                    m_conv_thread = new Thread(new ThreadStart(PST2HTML));
-                                else if (conversion_type == 6 || conversion_type == 7)
-                                    m_conv_thread = new Thread(new ThreadStart(PST2PDF));
-                                else if (conversion_type == 8)
-                                    m_conv_thread = new Thread(new ThreadStart(EDB2EML));
-                                else if (conversion_type == 9)
-                                    m_conv_thread = new Thread(new ThreadStart(PST2MSG));
-                                else if (conversion_type == 10)
-                                    m_conv_thread = new Thread(new ThreadStart(ExportAllContact));
                                 // The inputs are locked while the worker runs, so the format and
                                 // source cannot change under it.
                                 if (m_conv_thread !=null)
                                 {
-                                    start_button.Text = "&Cancel";
-                                    browse_button.Enabled = false;
-                                    opt_input_format.Enabled = false;
-                                    opt_output_format.Enabled = false;
+                                    cmdSelect.Text = "&Cancel";
+                                    cmdTargetBrowse.Enabled = false;
+                                    cmbDateFormat.Enabled = false;
+                                    cmbFolderStructure.Enabled = false;
                                 }
                                 
                                 m_conv_thread.Start();
                         }
                         else if (output_type == "file")
                         {
-                            m_conv_thread = new Thread(new ThreadStart(EML2MBOX));
+                            m_conv_thread = new Thread(new ThreadStart(ConvertPSTToMBOX));
                             if (m_conv_thread != null)
                             {
-                                start_button.Text = "&Cancel";
-                                opt_input_format.Enabled = false;
-                                opt_output_format.Enabled = false;
+                                cmdSelect.Text = "&Cancel";
+                                cmbDateFormat.Enabled = false;
+                                cmbFolderStructure.Enabled = false;
                             }
                             m_conv_thread.Start();
                         }
@@ -208,9 +188,9 @@ namespace QuadeRio
             {
                 // These are cleared first, so cancelling the dialog leaves the box empty and Start
                 // then reports the missing name.
-                output_textbox.Text = string.Empty;
-                select_path_dialog.SelectedPath = string.Empty;
-                if (select_path_dialog.ShowDialog() != DialogResult.OK) 
+                txtTargetPath.Text = string.Empty;
+                BrowseFolderDialog.SelectedPath = string.Empty;
+                if (BrowseFolderDialog.ShowDialog() != DialogResult.OK) 
                 {
                     return;
                 }
@@ -219,11 +199,11 @@ namespace QuadeRio
                 // second reuses the folder, because CreateDirectory does not fail on an existing
                 // one.
                 timestamp = System.DateTime.Now.ToString("yyyyMMdd-HHmmss");
-                oDir = select_path_dialog.SelectedPath;
+                oDir = BrowseFolderDialog.SelectedPath;
                 oDir += @"\SyveTra" + timestamp;
                 // The folder is created as soon as it is chosen, even if Start is never pressed.
                 DirectoryInfo dirInfo= System.IO.Directory.CreateDirectory(oDir);
-                output_textbox.Text = oDir;
+                txtTargetPath.Text = oDir;
                 output_type = "directory";
             } 
             else if (conversion_type == 0) 
@@ -234,10 +214,10 @@ namespace QuadeRio
                 String str = "SyveTra".ToString() + timestamp;
                 // This suggests the same timestamped name as the folder case, and the user may
                 // change it.
-                save_file_dialog.FileName = str;
-                if (save_file_dialog.ShowDialog() == DialogResult.OK) 
+                saveDialog.FileName = str;
+                if (saveDialog.ShowDialog() == DialogResult.OK) 
                 {
-                    output_textbox.Text = save_file_dialog.FileName;
+                    txtTargetPath.Text = saveDialog.FileName;
                     output_type = "file";
                 }
             }

@@ -61,10 +61,12 @@ namespace QuadeRio
 		private ArrayList gscount = new ArrayList();
 		private int propCount = 1;
 		private ArrayList ColID = new ArrayList();
+		private int iFormatOption;
 		
 		public frmMainControl()
 		{
 			InitializeComponent();
+			// Mono draws the last added control on top, so picBanner would cover the Convert button.
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMainControl_FormClosing);
 		}
 		
@@ -97,6 +99,7 @@ namespace QuadeRio
 		
 		private void frmMainControl_Load(object sender, System.EventArgs e)
 		{
+			cmdSelect.BringToFront();
 			this.DefaultSettings();
 			this.InitializeOptions();
 		}
@@ -337,6 +340,66 @@ namespace QuadeRio
 				ResetControls();
 				return;
 			}
+		}
+		
+		private void InitializeOptions()
+		{
+			this.SelectionChanged();
+		}
+		
+		private void frmMainControl_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			this.blIsCancelPressed = true;
+		}
+		
+		private void PassToSaveName(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			this.txtTargetPath.Text = this.saveDialog.FileName;
+		}
+		
+		private void imgConvert_Click(object sender, System.EventArgs e)
+		{
+			this.start_button_Click(sender, e);
+		}
+		
+		private void cmbDateFormat_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			this.iConvertDate = this.cmbDateFormat.SelectedIndex;
+		}
+		
+		private void cmbFolderStructure_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			this.iFolderStructure = this.cmbFolderStructure.SelectedIndex;
+		}
+		
+		private void SetTotalFilesProgressValue(int iCount)
+		{
+			if (this.prgTotalProgress.InvokeRequired) {
+				this.prgTotalProgress.Invoke(new CountCallback(SetTotalFilesProgressValue), iCount);
+				return;
+			}
+			// The bar's Maximum is the number of files, while the count is of messages.
+			this.prgTotalProgress.Value = Math.Min(iCount, this.prgTotalProgress.Maximum);
+		}
+		
+		private void ResetControls()
+		{
+			if (this.IsDisposed || !this.IsHandleCreated)
+				return;
+			if (this.InvokeRequired) {
+				this.Invoke(new UpdateStatusTextBox(ResetControls));
+				return;
+			}
+			this.cmdSelect.Text = "Convert";
+			this.cmdTargetBrowse.Enabled = true;
+			this.cmbFolderStructure.Enabled = true;
+			this.cmbDateFormat.Enabled = false;
+			this.prgTotalProgress.Value = 0;
+		}
+		
+		private string GetExtension(string strPath)
+		{
+			return strPath.Substring(strPath.LastIndexOf('\\') + 1);
 		}
 	}
 }

@@ -1,0 +1,101 @@
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Aspose.Email.Outlook.Pst;
+using QuadeRio;
+using Xunit;
+
+namespace QuadeRio.Tests
+{
+    public class MainWindowTests
+    {
+        private static T Field<T>(frmMainControl form, string name)
+        {
+            return (T)typeof(frmMainControl).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+        }
+
+        private static string Mbox(int count)
+        {
+            StringBuilder text = new StringBuilder();
+            for (int i = 1; i <= count; i++)
+                text.Append("From a@example.com Mon Jan  1 10:00:00 2024\nFrom: a@example.com\nSubject: Message " + i + "\n\nBody " + i + "\n\n");
+            return text.ToString();
+        }
+
+        // A source folder as Program receives it: Mail/Archive/home.mbox and Mail/Archive/2020/work.mbox.
+        private static string SourceFolder(int homeCount, int workCount)
+        {
+            string mail = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Mail");
+            Directory.CreateDirectory(Path.Combine(mail, "Archive", "2020"));
+            File.WriteAllText(Path.Combine(mail, "Archive", "home.mbox"), Mbox(homeCount));
+            File.WriteAllText(Path.Combine(mail, "Archive", "2020", "work.mbox"), Mbox(workCount));
+            return mail;
+        }
+
+        // Runs ReadFolderStructure in mode 0 for each source file into one store, as ConvertPSTToMBOX does,
+        // and returns the subjects stored per file.
+        private static ILookup<string, string> Convert(frmMainControl form)
+        {
+            string store = Path.GetTempFileName();
+            using (PersonalStorage pst = PersonalStorage.Create(store, FileFormatVersion.Unicode))
+            {
+                FolderInfo top = pst.CreatePredefinedFolder("Mail", StandardIpmFolder.Inbox);
+                foreach (string file in form.srcMboxFiles)
+                    form.ReadFolderStructure(0, top.AddSubFolder(file.Substring(file.LastIndexOf('\\') + 1)), "", file, "");
+            }
+            using (ZipArchive zip = ZipFile.OpenRead(store))
+                return zip.Entries.Where(e => e.Name.EndsWith(".eml")).ToLookup(
+                    e => e.FullName.Substring(0, e.FullName.LastIndexOf('/')),
+                    e => new StreamReader(e.Open()).ReadToEnd().Split('\n').First(l => l.StartsWith("Subject:")).Trim());
+        }
+
+        [Fact]
+        public void StartShowsTheDemoDefaults()
+        {
+            using (frmMainControl form = Program.CreateMainForm(new string[0]))
+            {
+                form.Show();
+                Assert.False(Field<Button>(form, "cmdMerge").Visible);
+                Assert.Equal(new object[] { "PDF", "XLS", "XLSX", "RTF" }, Field<ComboBox>(form, "cmbFolderStructure").Items.Cast<object>());
+                Assert.EndsWith(".pst", Field<TextBox>(form, "txtTargetPath").Text);
+            }
+        }
+
+        [Fact]
+        public void ConvertStoresEachFileUpToTheDemoLimit()
+        {
+            using (frmMainControl form = Program.CreateMainForm(new[] { SourceFolder(30, 3) }))
+            {
+                Field<ProgressBar>(form, "prgTotalProgress").Maximum = form.srcMboxFiles.Count;
+                ILookup<string, string> stored = Convert(form);
+                Assert.Equal(Enumerable.Range(1, 25).Select(i => "Subject: Message " + i), stored["Mail/home.mbox"]);
+                Assert.Equal(Enumerable.Range(1, 3).Select(i => "Subject: Message " + i), stored["Mail/work.mbox"]);
+            }
+        }
+
+        [Fact]
+        public void ClosingTheWindowCancelsTheConversion()
+        {
+            frmMainControl form = Program.CreateMainForm(new[] { SourceFolder(2, 2) });
+            form.Show();
+            form.Close();
+            Assert.Empty(Convert(form));
+        }
+
+        [Fact]
+        public void CombosSetTheirOptions()
+        {
+            using (frmMainControl form = Program.CreateMainForm(new string[0]))
+            {
+                form.Show();
+                Field<ComboBox>(form, "cmbFolderStructure").SelectedIndex = 2;
+                Field<ComboBox>(form, "cmbDateFormat").SelectedIndex = 3;
+                Assert.Equal(2, Field<int>(form, "iFolderStructure"));
+                Assert.Equal(3, Field<int>(form, "iConvertDate"));
+            }
+        }
+    }
+}
