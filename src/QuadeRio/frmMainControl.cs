@@ -66,7 +66,6 @@ namespace QuadeRio
 		public frmMainControl()
 		{
 			InitializeComponent();
-			// Mono draws the last added control on top, so picBanner would cover the Convert button.
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMainControl_FormClosing);
 		}
 		
@@ -99,7 +98,9 @@ namespace QuadeRio
 		
 		private void frmMainControl_Load(object sender, System.EventArgs e)
 		{
-			cmdSelect.BringToFront();
+			// Mono draws the last added control on top, so picBanner would cover the Convert button;
+			// before the handles exist (in the constructor) the call has no effect there.
+			this.cmdSelect.BringToFront();
 			this.DefaultSettings();
 			this.InitializeOptions();
 		}
