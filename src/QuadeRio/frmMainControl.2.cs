@@ -49,6 +49,7 @@ namespace QuadeRio
 
                 #region GetMessage from TreePath by FileName
                 int iCount = 0;
+                int iFailed = 0;
                 for (int i = 0; i < iItemCount; i++)
                 {
                     try
@@ -216,7 +217,11 @@ namespace QuadeRio
                                             strHeader += "";
                                             File.WriteAllBytes(strHtmlFile, Encoding.UTF8.GetBytes(strHeader));
                                         }
-                                        catch { }
+                                        catch
+                                        {
+                                            if (File.Exists(strTempMsgFile)) File.Delete(strTempMsgFile);
+                                            throw;
+                                        }
                                     }
                                 }
                                 // EML
@@ -253,10 +258,10 @@ namespace QuadeRio
                                 {
                                     string strTempMsgFile = folderPath + "" + iCount + ".msg";
                                     msg1.Save(strTempMsgFile, SaveOptions.DefaultMsgUnicode);
+                                    string strHtmlFile = folderPath + "" + iCount + "";
                                     try
                                     {
                                         MailMessage msgPdf = MailMessage.Load(strTempMsgFile, MailMessageLoadOptions.DefaultMsg);
-                                        string strHtmlFile = folderPath + "" + iCount + "";
                                         msgPdf.Save(strHtmlFile, SaveOptions.DefaultHtml);
                                         if (File.Exists(strTempMsgFile)) File.Delete(strTempMsgFile);
                                         byte[] htmlBytes = File.ReadAllBytes(strHtmlFile);
@@ -361,8 +366,8 @@ namespace QuadeRio
 
                                         // embed attachments into the PDF
                                         string strStampedFile = folderPath + "\\" + "" + "";
-                                        PdfReader pdfReader = new PdfReader(strPdfFile);
-                                        FileStream fsStamped = new FileStream(strStampedFile, FileMode.Create);
+                                        using PdfReader pdfReader = new PdfReader(strPdfFile);
+                                        using FileStream fsStamped = new FileStream(strStampedFile, FileMode.Create);
                                         PdfStamper pdfStamper = new PdfStamper(pdfReader, fsStamped);
                                         PdfWriter pdfWriter = pdfStamper.Writer;
                                         foreach (MapiAttachment attachment in mapiPdf.Attachments)
@@ -395,17 +400,22 @@ namespace QuadeRio
                                         else if (File.Exists(strStampedFile)) File.Delete(strStampedFile);
                                         if (File.Exists(strHtmlFile)) File.Delete(strHtmlFile);
                                     }
-                                    catch { }
+                                    catch
+                                    {
+                                        if (File.Exists(strTempMsgFile)) File.Delete(strTempMsgFile);
+                                        if (File.Exists(strHtmlFile)) File.Delete(strHtmlFile);
+                                        throw;
+                                    }
                                 }
                                 // Printed document
                                 else if (iSavingType == (Int32)enumSavingOptions.XPS)
                                 {
                                     string strTempEmlFile = folderPath + "" + iCount + ".eml";
                                     msg1.Save(strTempEmlFile, SaveOptions.DefaultEml);
+                                    string strHtmlFile = folderPath + "" + iCount + "";
                                     try
                                     {
                                         MailMessage msgPrint = MailMessage.Load(strTempEmlFile, MailMessageLoadOptions.DefaultEml);
-                                        string strHtmlFile = folderPath + "" + iCount + "";
                                         msgPrint.Save(strHtmlFile, SaveOptions.DefaultHtml);
                                         if (File.Exists(strTempEmlFile)) File.Delete(strTempEmlFile);
                                         byte[] htmlBytes = File.ReadAllBytes(strHtmlFile);
@@ -502,17 +512,22 @@ namespace QuadeRio
                                         printer.Print(msgPrint, strFileName, (PrintFormat)0);
                                         if (File.Exists(strHtmlFile)) File.Delete(strHtmlFile);
                                     }
-                                    catch { }
+                                    catch
+                                    {
+                                        if (File.Exists(strTempEmlFile)) File.Delete(strTempEmlFile);
+                                        if (File.Exists(strHtmlFile)) File.Delete(strHtmlFile);
+                                        throw;
+                                    }
                                 }
                                 // DOC
                                 else if (iSavingType == (Int32)enumSavingOptions.DOC)
                                 {
                                     string strTempEmlFile = folderPath + "" + iCount + ".eml";
                                     msg1.Save(strTempEmlFile, SaveOptions.DefaultEml);
+                                    string strHtmlFile = folderPath + "" + iCount + "";
                                     try
                                     {
                                         MailMessage msgDoc = MailMessage.Load(strTempEmlFile, MailMessageLoadOptions.DefaultEml);
-                                        string strHtmlFile = folderPath + "" + iCount + "";
                                         msgDoc.Save(strHtmlFile, SaveOptions.DefaultHtml);
                                         if (File.Exists(strTempEmlFile)) File.Delete(strTempEmlFile);
                                         byte[] htmlBytes = File.ReadAllBytes(strHtmlFile);
@@ -607,17 +622,22 @@ namespace QuadeRio
                                         m_office.ConvertFile(strHtmlFile, strFileName, (eDirection)21);
                                         if (File.Exists(strHtmlFile)) File.Delete(strHtmlFile);
                                     }
-                                    catch { }
+                                    catch
+                                    {
+                                        if (File.Exists(strTempEmlFile)) File.Delete(strTempEmlFile);
+                                        if (File.Exists(strHtmlFile)) File.Delete(strHtmlFile);
+                                        throw;
+                                    }
                                 }
                                 // DOCX
                                 else if (iSavingType == (Int32)enumSavingOptions.DOCX)
                                 {
                                     string strTempEmlFile = folderPath + "" + iCount + ".eml";
                                     msg1.Save(strTempEmlFile, SaveOptions.DefaultEml);
+                                    string strHtmlFile = folderPath + "" + iCount + "";
                                     try
                                     {
                                         MailMessage msgDocx = MailMessage.Load(strTempEmlFile, MailMessageLoadOptions.DefaultEml);
-                                        string strHtmlFile = folderPath + "" + iCount + "";
                                         msgDocx.Save(strHtmlFile, SaveOptions.DefaultHtml);
                                         if (File.Exists(strTempEmlFile)) File.Delete(strTempEmlFile);
                                         byte[] htmlBytes = File.ReadAllBytes(strHtmlFile);
@@ -712,7 +732,12 @@ namespace QuadeRio
                                         m_office.ConvertFile(strHtmlFile, strFileName, (eDirection)19);
                                         if (File.Exists(strHtmlFile)) File.Delete(strHtmlFile);
                                     }
-                                    catch { }
+                                    catch
+                                    {
+                                        if (File.Exists(strTempEmlFile)) File.Delete(strTempEmlFile);
+                                        if (File.Exists(strHtmlFile)) File.Delete(strHtmlFile);
+                                        throw;
+                                    }
                                 }
                                 #endregion
                             }
@@ -724,7 +749,11 @@ namespace QuadeRio
                         #endregion
 
                     }
-                    catch { }
+                    catch
+                    {
+                        iFailed += 1;
+                        File.Delete((i + 1).ToString() + ".eml");
+                    }
                 }
                 #endregion
                 #region Close MBOX Writer
@@ -733,10 +762,11 @@ namespace QuadeRio
                     if (mboxWriter != null) mboxWriter.Dispose();
                 }
                 #endregion
+                if (iFailed > 0) MessageBox.Show(iFailed + " message(s) of " + strTreePath + " could not be converted.");
             }
-            catch
+            catch (Exception ex)
             {
-                
+                MessageBox.Show(ex.Message);
             }
         }
     }

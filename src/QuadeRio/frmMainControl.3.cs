@@ -25,7 +25,7 @@ namespace QuadeRio
                 // Every entry in srcMboxFiles must start with strSourceDirectory plus one
                 // separator. A shorter path makes the Substring below throw, which skips all
                 // remaining files.
-                int sourcelen = strSourceDirectory.Length;
+                int sourcelen = strSourceDirectory.TrimEnd('\\').Length;
                 for (int cnt = 0; cnt < srcMboxFiles.Count; cnt++)
                 {
                     // Cancellation is tested here only before each file starts, so the file
@@ -75,11 +75,7 @@ namespace QuadeRio
                         for (int p = 0; p < parts.Length; p++)
                         {
                             string next = strdstPath + "\\" + parts[p];
-                            // If the folder named after the file already exists, the loop stops
-                            // without entering it. That file's output then goes to its parent
-                            // folder, e.g. "D:\Out\Inbox\2020".
-                            if (p == parts.Length - 1 && Directory.Exists(next))
-                                break;
+                            // A folder that exists from an earlier run is entered, not created.
                             strdstPath = next;
                             if (!Directory.Exists(strdstPath))
                                 Directory.CreateDirectory(strdstPath);
@@ -136,7 +132,7 @@ namespace QuadeRio
         {
             try
             {
-                int sourcelen = strSourceDirectory.Length;
+                int sourcelen = strSourceDirectory.TrimEnd('\\').Length;
                 for (int cnt = 0; cnt < srcMboxFiles.Count; cnt++)
                 {
                     if (blImportCancelled)
@@ -171,10 +167,6 @@ namespace QuadeRio
                         for (int p = 0; p < parts.Length; p++)
                         {
                             string next = strdstPath + "\\" + parts[p];
-                            // As in convertFolderStructure2, an existing folder for the file name
-                            // sends the output to its parent.
-                            if (p == parts.Length - 1 && Directory.Exists(next))
-                                break;
                             strdstPath = next;
                             if (!Directory.Exists(strdstPath))
                                 Directory.CreateDirectory(strdstPath);
@@ -221,7 +213,7 @@ namespace QuadeRio
         {
             try
             {
-                int sourcelen = strSourceDirectory.Length;
+                int sourcelen = strSourceDirectory.TrimEnd('\\').Length;
                 for (int cnt = 0; cnt < srcMboxFiles.Count; cnt++)
                 {
                     if (blImportCancelled)
@@ -287,10 +279,10 @@ namespace QuadeRio
                             else
                             {
                                 string temp = substr;
-                                // If the folder for the file name already exists, strdstPath stays
-                                // at the parent, as in convertFolderStructure2.
+                                // A folder for the file name that already exists is entered as it is.
                                 if (Directory.Exists(strdstPath + "\\" + temp))
                                 {
+                                    strdstPath = strdstPath + "\\" + temp;
                                     break;
                                 }
                                 strdstPath = strdstPath + "\\" + temp;
@@ -351,7 +343,7 @@ namespace QuadeRio
         {
             try
             {
-                int sourcelen = strSourceDirectory.Length;
+                int sourcelen = strSourceDirectory.TrimEnd('\\').Length;
                 for (int cnt = 0; cnt < srcMboxFiles.Count; cnt++)
                 {
                     if (blImportCancelled)
@@ -412,6 +404,7 @@ namespace QuadeRio
                                 string temp = substr;
                                 if (Directory.Exists(strdstPath + "\\" + temp))
                                 {
+                                    strdstPath = strdstPath + "\\" + temp;
                                     break;
                                 }
                                 strdstPath = strdstPath + "\\" + temp;
@@ -503,7 +496,7 @@ namespace QuadeRio
                 {
 
                 }
-                int sourcelen = strSourceDirectory.Length;
+                int sourcelen = strSourceDirectory.TrimEnd('\\').Length;
                 for (int cnt = 0; cnt < srcMboxFiles.Count; cnt++)
                 {
                     if (blImportCancelled)
@@ -566,6 +559,7 @@ namespace QuadeRio
                                 string temp = substr;
                                 if (Directory.Exists(strdstPath + "\\" + temp))
                                 {
+                                    strdstPath = strdstPath + "\\" + temp;
                                     break;
                                 }
                                 strdstPath = strdstPath + "\\" + temp;
@@ -579,9 +573,8 @@ namespace QuadeRio
                 }
                 try
                 {
-                    // This is reached only when the loop ends normally or by cancellation. An
-                    // exception inside the loop jumps to the outer catch without calling
-                    // CloseWord. Word is closed before convert2Pdf runs.
+                    // Word is closed before convert2Pdf runs. When the loop throws, the outer
+                    // catch closes it.
                     useMMS.CloseWord();
                 }
                 catch
@@ -625,6 +618,7 @@ namespace QuadeRio
             }
             catch (Exception e)
             {
+                try { useMMS.CloseWord(); } catch { }
                 DialogResult r = MessageBox.Show(e.Message);
             }
         }
@@ -659,7 +653,7 @@ namespace QuadeRio
                 {
 
                 }
-                int sourcelen = strSourceDirectory.Length;
+                int sourcelen = strSourceDirectory.TrimEnd('\\').Length;
                 for (int cnt = 0; cnt < srcMboxFiles.Count; cnt++)
                 {
                     if (blImportCancelled)
@@ -721,6 +715,7 @@ namespace QuadeRio
                                 string temp = substr;
                                 if (Directory.Exists(strdstPath + "\\" + temp))
                                 {
+                                    strdstPath = strdstPath + "\\" + temp;
                                     break;
                                 }
                                 strdstPath = strdstPath + "\\" + temp;
@@ -734,8 +729,8 @@ namespace QuadeRio
                 }
                 try
                 {
-                    // This has the same reach as in convert2MSGMultiPageTiff: it is skipped when
-                    // the loop throws.
+                    // As in convert2MSGMultiPageTiff, the outer catch closes Word when the loop
+                    // throws.
                     useMMS.CloseWord();
                 }
                 catch
@@ -779,6 +774,7 @@ namespace QuadeRio
             }
             catch (Exception e)
             {
+                try { useMMS.CloseWord(); } catch { }
                 DialogResult r = MessageBox.Show(e.Message);
             }
         }

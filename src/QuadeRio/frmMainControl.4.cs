@@ -30,7 +30,7 @@ namespace QuadeRio
            
             try
             {
-                int strSDLength = strSourceDirectory.Length;
+                int strSDLength = strSourceDirectory.TrimEnd((char)92).Length;
                 int i = 0;
                 while (i < srcMboxFiles.Count)
                 {
@@ -114,14 +114,16 @@ namespace QuadeRio
                             }
                             else
                             {
-                                // The last segment is the file name itself. When that folder is
-                                // absent, final becomes a folder named after the file.
+                                // The last segment is the file name itself: final becomes a folder
+                                // named after the file, created when it is absent.
                                 string strdir = remain;
                                 if (!Directory.Exists(final + (char)92 + strdir))
                                 {
                                     final = final + (char)92 + strdir;
                                     DirectoryInfo di = Directory.CreateDirectory(final);
                                 }
+                                else
+                                    final = final + (char)92 + strdir;
                                 break;
                             }
                         }
@@ -185,7 +187,7 @@ namespace QuadeRio
         {
             try
             {
-                int strSDLength = strSourceDirectory.Length;
+                int strSDLength = strSourceDirectory.TrimEnd((char)92).Length;
                 int i = 0;
                 while (i < srcMboxFiles.Count)
                 {
@@ -258,6 +260,8 @@ namespace QuadeRio
                                     final = final + (char)92 + strdir;
                                     Directory.CreateDirectory(final);
                                 }
+                                else
+                                    final = final + (char)92 + strdir;
                                 break;
                             }
                         }

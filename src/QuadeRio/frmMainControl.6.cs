@@ -89,22 +89,17 @@ namespace QuadeRio
         {
             try
             {
-                // While a conversion runs the button reads "&Cancel", but a click does not stop
-                // it. The worker is paused, the user is asked about overwriting, and the worker is
-                // resumed.
+                // While a conversion runs the button reads "&Cancel". A click sets the cancel flag,
+                // which the worker reads before each file, and the user is asked about overwriting.
                 if (cmdSelect.Text == "&Cancel") 
                 {
-                    if ( m_conv_thread != null)
-                        m_conv_thread.Suspend();
+                    blIsCancelPressed = true;
                     string strMessageBoxText = "Do you want to overwrite any Existing file?";
                     System.Windows.Forms.MessageBoxButtons msgbtn = MessageBoxButtons.YesNo;
                     DialogResult result = MessageBox.Show(strMessageBoxText, strMessageBoxCaption, msgbtn, MessageBoxIcon.Question);
                     // Only Yes sets overwrite, and any other answer clears it, so the latest
                     // answer replaces an earlier one.
                     if (result == DialogResult.Yes) overwrite = true; else overwrite = false;
-                    // Resume follows every answer, so the worker never stays suspended after the
-                    // dialog closes.
-                    if ( m_conv_thread != null) m_conv_thread.Resume();
                    
 
                 } 
@@ -129,6 +124,8 @@ namespace QuadeRio
                     // created.
                     if(txtTargetPath.Text.Trim()!=string.Empty)
                     {
+                        // A new run starts uncancelled, also after an earlier run was cancelled.
+                        blIsCancelPressed = false;
 
                         // output_type is set only by a successful browse. Without one it stays
                         // unset, neither branch matches, and no worker starts.

@@ -239,10 +239,11 @@ namespace QuadeRio
 		
 		private void ConvertPSTToMBOX()
 		{
+			PersonalStorage eImportPst = null;
 			try {
 				// The new store is created in Unicode format at the trimmed target path. An
 				// existing file there is not checked first.
-				PersonalStorage eImportPst = Aspose.Email.Outlook.Pst.PersonalStorage.Create(this.txtTargetPath.Text.Trim(), FileFormatVersion.Unicode);
+				eImportPst = Aspose.Email.Outlook.Pst.PersonalStorage.Create(this.txtTargetPath.Text.Trim(), FileFormatVersion.Unicode);
 				eImportPst.Store.ChangeDisplayName(this.saveDialog.FileName);
 				int length = strSourceDirectory.Length;
 				// Cancel is checked only between files, so a file that is already being read
@@ -305,6 +306,7 @@ namespace QuadeRio
 				// The store is disposed before the dialogs and before starting any process on the
 				// output path.
 				eImportPst.Dispose();
+				eImportPst = null;
 				string strMessage;
 				if ((this.blIsCancelPressed) == true)
 					strMessage = "\u0043\u006f\u006e\u0076\u0065\u0072\u0073\u0069\u006f\u006e\u0020\u0068\u0061\u0073\u0020\u0062\u0065\u0065\u006e\u0020\u0073\u0075\u0063\u0063\u0065\u0073\u0073\u0066\u0075\u006c\u0079\u0020\u0043\u0061\u006e\u0063\u0065\u006c\u006c\u0065\u0064\u002e";
@@ -337,6 +339,9 @@ namespace QuadeRio
 				} catch {
 				}
 			} catch (Exception ex) {
+				// A store left open by the failure is closed, so its file is written and released.
+				if (eImportPst != null)
+					eImportPst.Dispose();
 				MessageBox.Show(ex.Message);
 				ResetControls();
 				return;

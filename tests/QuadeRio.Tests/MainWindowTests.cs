@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -52,6 +53,26 @@ namespace QuadeRio.Tests
                     e => new StreamReader(e.Open()).ReadToEnd().Split('\n').First(l => l.StartsWith("Subject:")).Trim());
         }
 
+        // Closes each message box that comes up while action runs, and returns how many did.
+        private static int BoxesClosed(Action action)
+        {
+            int boxes = 0;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        box.Close();
+                        boxes++;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return boxes;
+        }
+
         [Fact]
         public void StartShowsTheDemoDefaults()
         {
@@ -73,6 +94,38 @@ namespace QuadeRio.Tests
                 ILookup<string, string> stored = Convert(form);
                 Assert.Equal(Enumerable.Range(1, 25).Select(i => "Subject: Message " + i), stored["Mail/home.mbox"]);
                 Assert.Equal(Enumerable.Range(1, 3).Select(i => "Subject: Message " + i), stored["Mail/work.mbox"]);
+            }
+        }
+
+        [Fact]
+        public void ConvertReportsWhatItCouldNotRead()
+        {
+            string mail = SourceFolder(2, 1);
+            // An unescaped "From " line in a body starts a fourth message, one with no headers.
+            File.AppendAllText(Path.Combine(mail, "Archive", "home.mbox"), Mbox(1).Replace("Body 1", "From here on\nit is text"));
+            using (frmMainControl form = Program.CreateMainForm(new[] { mail }))
+            {
+                // A mailbox that is gone by the time Convert runs.
+                File.Delete(Path.Combine(mail, "Archive", "2020", "work.mbox"));
+                Field<ProgressBar>(form, "prgTotalProgress").Maximum = form.srcMboxFiles.Count;
+                ILookup<string, string> stored = null;
+                Assert.Equal(2, BoxesClosed(() => stored = Convert(form)));
+                Assert.Equal(new[] { "Subject: Message 1", "Subject: Message 2", "Subject: Message 1" }, stored["Mail/home.mbox"]);
+                Assert.False(File.Exists("4.eml"));
+            }
+        }
+
+        [Fact]
+        public void ConvertClickedDuringARunCancelsIt()
+        {
+            using (frmMainControl form = Program.CreateMainForm(new[] { SourceFolder(2, 2) }))
+            {
+                form.Show();
+                Button convert = Field<Button>(form, "cmdSelect");
+                // As start_button_Click leaves it while a run goes.
+                convert.Text = "&Cancel";
+                Assert.Equal(1, BoxesClosed(convert.PerformClick));
+                Assert.Empty(Convert(form));
             }
         }
 
