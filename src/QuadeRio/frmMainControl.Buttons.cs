@@ -62,7 +62,7 @@ namespace QuadeRio
     public partial class frmMainControl : System.Windows.Forms.Form
     {
         #region delegates
-        public delegate void CloseDelagate();
+        public delegate void CloseDelegate();
         delegate void UpdateStatusTextBox();
         delegate void SetPbarMax(int Total);
         delegate void CountCallback(int Total);
@@ -151,7 +151,7 @@ namespace QuadeRio
                         }
                         else if (output_type == "file")
                         {
-                            m_conv_thread = new Thread(new ThreadStart(ConvertPSTToMBOX));
+                            m_conv_thread = new Thread(new ThreadStart(ConvertMBOXToPST));
                             if (m_conv_thread != null)
                             {
                                 cmdSelect.Text = "&Cancel";

@@ -65,17 +65,17 @@ namespace QuadeRio
                         if (File.Exists((i + 1).ToString() + ".eml"))
                         {
                             #region GetMessage from Local Folder
-                            MailMessage m1 = Aspose.Email.Mail.MailMessage.Load((i+1) + ".eml", MailMessageLoadOptions.DefaultEml);
-                            MapiMessage msg = MapiMessage.FromMailMessage(m1);
-                            MailMessageInterpretor interp = MailMessageInterpretorFactory.Instance.GetIntepretor(msg.MessageClass);
-                            MailMessage msg1 = interp.Interpret(msg);
+                            MailMessage emlMessage = Aspose.Email.Mail.MailMessage.Load((i+1) + ".eml", MailMessageLoadOptions.DefaultEml);
+                            MapiMessage mapiMessage = MapiMessage.FromMailMessage(emlMessage);
+                            MailMessageInterpretor interp = MailMessageInterpretorFactory.Instance.GetIntepretor(mapiMessage.MessageClass);
+                            MailMessage mailMessage = interp.Interpret(mapiMessage);
                             #endregion
 
                             #region Save message in the required format
                             //PST
                             if (iSavingType == (Int32)(enumSavingOptions.PST))
                             {
-                                string sMessageID = folderInfo_Write.AddMessage(msg);
+                                string sMessageID = folderInfo_Write.AddMessage(mapiMessage);
                             }
                             else
                             //All Other Types of Saving Accepting MailMessage as input 
@@ -86,7 +86,7 @@ namespace QuadeRio
                                 {
                                     // Common File Name
                                     string strConvertFileName = String.Empty, strFileName = String.Empty;
-                                    strConvertFileName = AppendSubFolderName(msg1, iCount);
+                                    strConvertFileName = AppendSubFolderName(mailMessage, iCount);
                                     strFileName = folderPath + "\\" + strConvertFileName + ".msg";
                                     if(File.Exists(strFileName))
                                     {
@@ -103,7 +103,7 @@ namespace QuadeRio
                                     catch { }
                                     if (File.Exists(strFileName)) File.Delete(strFileName);
                                     else strFileName = folderPath + "\\" + iCount + ".msg";
-                                    msg1.Save(strFileName, SaveOptions.DefaultMsgUnicode);
+                                    mailMessage.Save(strFileName, SaveOptions.DefaultMsgUnicode);
                                 }
                                 // HTML
                                 else if (iSavingType == (Int32)enumSavingOptions.HTML)
@@ -112,7 +112,7 @@ namespace QuadeRio
                                     {
                                         // MHTML
                                         string strConvertFileName = String.Empty, strFileName = String.Empty;
-                                        strConvertFileName = AppendSubFolderName(msg1, iCount);
+                                        strConvertFileName = AppendSubFolderName(mailMessage, iCount);
                                         strFileName = folderPath + "\\" + strConvertFileName + "";
                                         if (File.Exists(strFileName))
                                         {
@@ -129,17 +129,17 @@ namespace QuadeRio
                                         catch { }
                                         if (File.Exists(strFileName)) File.Delete(strFileName);
                                         else strFileName = folderPath + "\\" + iCount + "";
-                                        msg1.Save(strFileName, SaveOptions.DefaultMhtml);
+                                        mailMessage.Save(strFileName, SaveOptions.DefaultMhtml);
                                     }
                                     else
                                     {
                                         string strTempMsgFile = folderPath + "" + iCount + ".msg";
-                                        msg1.Save(strTempMsgFile, SaveOptions.DefaultMsgUnicode);
+                                        mailMessage.Save(strTempMsgFile, SaveOptions.DefaultMsgUnicode);
                                         try
                                         {
                                             MailMessage msgHtml = MailMessage.Load(strTempMsgFile, MailMessageLoadOptions.DefaultMsg);
                                             string strConvertFileName = String.Empty, strFileName = String.Empty;
-                                            strConvertFileName = AppendSubFolderName(msg1, iCount);
+                                            strConvertFileName = AppendSubFolderName(mailMessage, iCount);
                                             strFileName = folderPath + "\\" + strConvertFileName + "";
                                             if (File.Exists(strFileName))
                                             {
@@ -228,7 +228,7 @@ namespace QuadeRio
                                 else if (iSavingType == (Int32)enumSavingOptions.EML)
                                 {
                                     string strConvertFileName = String.Empty, strFileName = String.Empty;
-                                    strConvertFileName = AppendSubFolderName(msg1, iCount);
+                                    strConvertFileName = AppendSubFolderName(mailMessage, iCount);
                                     strFileName = folderPath + "\\" + strConvertFileName + ".eml";
                                     if (File.Exists(strFileName))
                                     {
@@ -246,18 +246,18 @@ namespace QuadeRio
                                     if (File.Exists(strFileName)) File.Delete(strFileName);
                                     else strFileName = folderPath + "\\" + iCount + ".eml";
                                     if (iFormatOption == 3) strFileName += "";
-                                    msg1.Save(strFileName, SaveOptions.DefaultEml);
+                                    mailMessage.Save(strFileName, SaveOptions.DefaultEml);
                                 }
                                 // MBOX
                                 else if (iSavingType == (Int32)enumSavingOptions.Mbox)
                                 {
-                                    mboxWriter.WriteMessage(msg1);
+                                    mboxWriter.WriteMessage(mailMessage);
                                 }
                                 // PDF
                                 else if (iSavingType == (Int32)enumSavingOptions.PDF)
                                 {
                                     string strTempMsgFile = folderPath + "" + iCount + ".msg";
-                                    msg1.Save(strTempMsgFile, SaveOptions.DefaultMsgUnicode);
+                                    mailMessage.Save(strTempMsgFile, SaveOptions.DefaultMsgUnicode);
                                     string strHtmlFile = folderPath + "" + iCount + "";
                                     try
                                     {
@@ -411,7 +411,7 @@ namespace QuadeRio
                                 else if (iSavingType == (Int32)enumSavingOptions.XPS)
                                 {
                                     string strTempEmlFile = folderPath + "" + iCount + ".eml";
-                                    msg1.Save(strTempEmlFile, SaveOptions.DefaultEml);
+                                    mailMessage.Save(strTempEmlFile, SaveOptions.DefaultEml);
                                     string strHtmlFile = folderPath + "" + iCount + "";
                                     try
                                     {
@@ -523,7 +523,7 @@ namespace QuadeRio
                                 else if (iSavingType == (Int32)enumSavingOptions.DOC)
                                 {
                                     string strTempEmlFile = folderPath + "" + iCount + ".eml";
-                                    msg1.Save(strTempEmlFile, SaveOptions.DefaultEml);
+                                    mailMessage.Save(strTempEmlFile, SaveOptions.DefaultEml);
                                     string strHtmlFile = folderPath + "" + iCount + "";
                                     try
                                     {
@@ -633,7 +633,7 @@ namespace QuadeRio
                                 else if (iSavingType == (Int32)enumSavingOptions.DOCX)
                                 {
                                     string strTempEmlFile = folderPath + "" + iCount + ".eml";
-                                    msg1.Save(strTempEmlFile, SaveOptions.DefaultEml);
+                                    mailMessage.Save(strTempEmlFile, SaveOptions.DefaultEml);
                                     string strHtmlFile = folderPath + "" + iCount + "";
                                     try
                                     {

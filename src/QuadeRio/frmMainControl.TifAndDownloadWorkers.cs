@@ -36,7 +36,7 @@ namespace QuadeRio
                 {
                     // When this flag is set, the loop stops before the next file. The final
                     // message then uses strMessageBoxstring22 instead of strMessageBoxstring21.
-                    if (c8b5a03dda44c27c594455c2e4744050f == true)
+                    if (blIsCancelPressed == true)
                     {
                         break;
                     }
@@ -50,7 +50,7 @@ namespace QuadeRio
                         strFilename = srcMboxFiles[i].ToString().Substring(pos2 + 1);
                         // This is assigned before the extension ((char)46, the dot) is stripped,
                         // so it keeps the full name, e.g. "a.mbox".
-                        c0e7cdab75f317ee55725b54f8d34c3b5 = strFilename;
+                        strCurrentMboxName = strFilename;
                         pos2 = strFilename.ToString().LastIndexOf((char)46);
                         if (pos2 != -1)
                             strFilename = strFilename.ToString().Substring(0, pos2);
@@ -68,7 +68,7 @@ namespace QuadeRio
                         // CreateDirectory calls below are not guarded and would end the run.
                         try
                         {
-                            final = c043661b63c72f558237f60fde849c986.Text + (char)92 + final;
+                            final = txtTargetPath.Text + (char)92 + final;
                             if (!Directory.Exists(final))
                             {
                                 DirectoryInfo di = Directory.CreateDirectory(final);
@@ -83,7 +83,7 @@ namespace QuadeRio
                     {
                         // With no backslash in the source directory, files go straight into the
                         // output folder. The subfolder loop below is also skipped.
-                        final = c043661b63c72f558237f60fde849c986.Text;
+                        final = txtTargetPath.Text;
                     }
 
                     // Every file path must start with strSourceDirectory plus one separator, or
@@ -134,20 +134,20 @@ namespace QuadeRio
                     i++;
                 }
                 string strMessageBoxString;
-                if (c8b5a03dda44c27c594455c2e4744050f == true) //k3B
+                if (blIsCancelPressed == true) //k3B
                     strMessageBoxString = DecryptString(strMessageBoxstring22, strDecryptionKey); //k3B
                 else //k3B
                     strMessageBoxString = DecryptString(strMessageBoxstring21, strDecryptionKey); //k3B
-                strMessageBoxString = strMessageBoxString + DecryptString(strMessageBoxRegStringAlso, strDecryptionKey) + c043661b63c72f558237f60fde849c986.Text.Trim(); ;
-                string pdiretory = string.Empty;
-                // pdiretory is the parent of the output folder, keeping the trailing backslash.
+                strMessageBoxString = strMessageBoxString + DecryptString(strMessageBoxRegStringAlso, strDecryptionKey) + txtTargetPath.Text.Trim(); ;
+                string pdirectory = string.Empty;
+                // pdirectory is the parent of the output folder, keeping the trailing backslash.
                 // D:\Out\Conv gives D:\Out\. With no backslash it stays empty, so Directory.Exists
                 // fails and nothing is launched.
-                int pos = c043661b63c72f558237f60fde849c986.Text.LastIndexOf((char)92);
+                int pos = txtTargetPath.Text.LastIndexOf((char)92);
                 if (pos != -1)
                 {
-                    pdiretory = c043661b63c72f558237f60fde849c986.Text.Substring(0);
-                    pdiretory = pdiretory.Remove(pos + 1);
+                    pdirectory = txtTargetPath.Text.Substring(0);
+                    pdirectory = pdirectory.Remove(pos + 1);
                 }
                 // The default cursor is restored before the blocking dialogs.
                 Cursor.Current = Cursors.Default;
@@ -161,15 +161,15 @@ namespace QuadeRio
                     TopMostMessageBox.Show(strMessageBoxString, strMessageBoxCaption); //k3B 
                 }
 
-                if (Directory.Exists(pdiretory))
+                if (Directory.Exists(pdirectory))
                 {
-                    Process prsStart = Process.Start(DecryptString("3G2LOpH8KRCb/XCGFHoLLg==", strDecryptionKey), pdiretory);
+                    Process prsStart = Process.Start(DecryptString("3G2LOpH8KRCb/XCGFHoLLg==", strDecryptionKey), pdirectory);
                 }
                 // A failure to open the output location is ignored. This keeps a finished run from
                 // ending in the error dialog.
                 try
                 {
-                    Process prsStart = Process.Start(decorator(c043661b63c72f558237f60fde849c986.Text.Trim()));
+                    Process prsStart = Process.Start(GetFileName(txtTargetPath.Text.Trim()));
                 }
                 catch
                 { }
@@ -191,7 +191,7 @@ namespace QuadeRio
                 int i = 0;
                 while (i < srcMboxFiles.Count)
                 {
-                    if (c8b5a03dda44c27c594455c2e4744050f == true)
+                    if (blIsCancelPressed == true)
                     {
                         break;
                     }
@@ -201,7 +201,7 @@ namespace QuadeRio
                     if (pos2 != -1)
                     {
                         strFilename = srcMboxFiles[i].ToString().Substring(pos2 + 1);
-                        c0e7cdab75f317ee55725b54f8d34c3b5 = strFilename;
+                        strCurrentMboxName = strFilename;
                         pos2 = strFilename.ToString().LastIndexOf((char)46);
                         if (pos2 != -1)
                             strFilename = strFilename.ToString().Substring(0, pos2);
@@ -215,7 +215,7 @@ namespace QuadeRio
                         final = strdirectorydrive;
                         try
                         {
-                            final = c043661b63c72f558237f60fde849c986.Text + (char)92 + final;
+                            final = txtTargetPath.Text + (char)92 + final;
                             if (!Directory.Exists(final))
                             {
                                 DirectoryInfo di = Directory.CreateDirectory(final);
@@ -228,7 +228,7 @@ namespace QuadeRio
                     }
                     else
                     {
-                        final = c043661b63c72f558237f60fde849c986.Text;
+                        final = txtTargetPath.Text;
                     }
 
                     // The same rule applies: each path must begin with strSourceDirectory plus a
@@ -272,17 +272,17 @@ namespace QuadeRio
                     i++;
                 }
                 string strMessageBoxString;
-                if (c8b5a03dda44c27c594455c2e4744050f == true) //k3B
+                if (blIsCancelPressed == true) //k3B
                     strMessageBoxString = DecryptString(strMessageBoxstring22, strDecryptionKey); //k3B
                 else //k3B
                     strMessageBoxString = DecryptString(strMessageBoxstring21, strDecryptionKey); //k3B
-                strMessageBoxString = strMessageBoxString + DecryptString(strMessageBoxRegStringAlso, strDecryptionKey) + c043661b63c72f558237f60fde849c986.Text.Trim(); ;
-                string pdiretory = string.Empty;
-                int pos = c043661b63c72f558237f60fde849c986.Text.LastIndexOf((char)92);
+                strMessageBoxString = strMessageBoxString + DecryptString(strMessageBoxRegStringAlso, strDecryptionKey) + txtTargetPath.Text.Trim(); ;
+                string pdirectory = string.Empty;
+                int pos = txtTargetPath.Text.LastIndexOf((char)92);
                 if (pos != -1)
                 {
-                    pdiretory = c043661b63c72f558237f60fde849c986.Text.Substring(0);
-                    pdiretory = pdiretory.Remove(pos + 1);
+                    pdirectory = txtTargetPath.Text.Substring(0);
+                    pdirectory = pdirectory.Remove(pos + 1);
                 }
                 Cursor.Current = Cursors.Default;
                 DialogResult dlgResult = TopMostMessageBox.Show(strMessageBoxString, strMessageBoxCaption); //k1A //k3B 
@@ -293,13 +293,13 @@ namespace QuadeRio
                     dlgResult = TopMostMessageBox.Show(strMessageBoxString, strMessageBoxCaption); //k3B 
                 }
 
-                if (Directory.Exists(pdiretory))
+                if (Directory.Exists(pdirectory))
                 {
-                    Process.Start(DecryptString("3G2LOpH8KRCb/XCGFHoLLg==", strDecryptionKey), pdiretory);
+                    Process.Start(DecryptString("3G2LOpH8KRCb/XCGFHoLLg==", strDecryptionKey), pdirectory);
                 }
                 try
                 {
-                    Process prsStart = Process.Start(decorator(c043661b63c72f558237f60fde849c986.Text.Trim()));
+                    Process prsStart = Process.Start(GetFileName(txtTargetPath.Text.Trim()));
                 }
                 catch
                 {

@@ -21,7 +21,7 @@ namespace QuadeRio
 		public bool blDemo;
 		private bool blIsCancelPressed;
 		private Thread t;
-		private string strCurrentPSTName;
+		private string strCurrentMboxName;
 		private int iFolderStructure;
 		private int iConvertDate;
 		public string strSourceDirectory;
@@ -69,7 +69,7 @@ namespace QuadeRio
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMainControl_FormClosing);
 		}
 		
-		private void SelectionChanged()
+		private void CenterTitle()
 		{
 			Graphics g = this.CreateGraphics();
 			// Integer division happens before the float conversion, so an odd width loses half a
@@ -78,12 +78,12 @@ namespace QuadeRio
 			System.Drawing.SizeF sTitle = g.MeasureString(Text.Trim(), Font);
 			double nameWidth = width - sTitle.Width / 2;
 			sTitle = g.MeasureString("x", Font);
-			double TitleWidth = sTitle.Width;
+			double xWidth = sTitle.Width;
 			string tmpStr = "x";
 			// Pads the title with leading "x" characters until it sits near the centre. With
 			// half-width 200, title width 120 and "x" width 7, nameWidth is 140 and the loop
 			// yields 20 characters.
-			for (double i = 0; i + TitleWidth < nameWidth; i = i + TitleWidth) {
+			for (double i = 0; i + xWidth < nameWidth; i = i + xWidth) {
 				tmpStr = tmpStr + "x";
 			}
 			this.Text = tmpStr + Text.Trim();
@@ -122,7 +122,7 @@ namespace QuadeRio
 			this.cmbDateFormat.Enabled = false;
 			this.txtTargetPath.Text = Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
 			this.saveDialog.InitialDirectory = this.txtTargetPath.Text;
-			// saveDialog.FileName holds the timestamped name without extension. ConvertPSTToMBOX
+			// saveDialog.FileName holds the timestamped name without extension. ConvertMBOXToPST
 			// later uses it as the store display name, while the target path adds the extension.
 			this.strFolderName = "\u0050\u0065\u0072\u0073\u006f\u006e\u0061\u006c\u0020\u0046\u006f\u006c\u0064\u0065\u0072\u0073";
 			string strFileName = String.Empty;
@@ -237,7 +237,7 @@ namespace QuadeRio
 			return strSubFolderName;
 		}
 		
-		private void ConvertPSTToMBOX()
+		private void ConvertMBOXToPST()
 		{
 			PersonalStorage eImportPst = null;
 			try {
@@ -277,8 +277,8 @@ namespace QuadeRio
       				if (iIndex != -1) {
       					int iSubFolderIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
       					if (iSubFolderIndex != -1) {
-      						string strCurrentPSTName = srcMboxFiles[i].ToString().Substring(iSubFolderIndex + 1);
-      						this.strCurrentPSTName = strCurrentPSTName;
+      						string strCurrentMboxName = srcMboxFiles[i].ToString().Substring(iSubFolderIndex + 1);
+      						this.strCurrentMboxName = strCurrentMboxName;
       					}
       					// Walks the relative path one segment at a time, reusing a subfolder that
       					// already exists and adding only missing ones. The last segment, the file
@@ -332,10 +332,10 @@ namespace QuadeRio
 				if ((Directory.Exists(strFolderToBeBrowsed)) == true) {
 					Process pExec = Process.Start("\u0065\u0078\u0070\u006c\u006f\u0072\u0065\u0072", strFolderToBeBrowsed);
 				}
-				// Failures from GetExtension or Process.Start are ignored, so the conversion still
+				// Failures from GetFileName or Process.Start are ignored, so the conversion still
 				// counts as finished.
 				try {
-					Process pExec = Process.Start(this.GetExtension(this.txtTargetPath.Text.Trim()));
+					Process pExec = Process.Start(this.GetFileName(this.txtTargetPath.Text.Trim()));
 				} catch {
 				}
 			} catch (Exception ex) {
@@ -350,7 +350,7 @@ namespace QuadeRio
 		
 		private void InitializeOptions()
 		{
-			this.SelectionChanged();
+			this.CenterTitle();
 		}
 		
 		private void frmMainControl_FormClosing(object sender, FormClosingEventArgs e)
@@ -403,7 +403,7 @@ namespace QuadeRio
 			this.prgTotalProgress.Value = 0;
 		}
 		
-		private string GetExtension(string strPath)
+		private string GetFileName(string strPath)
 		{
 			return strPath.Substring(strPath.LastIndexOf('\\') + 1);
 		}

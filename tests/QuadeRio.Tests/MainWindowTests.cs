@@ -36,7 +36,7 @@ namespace QuadeRio.Tests
             return mail;
         }
 
-        // Runs ReadFolderStructure in mode 0 for each source file into one store, as ConvertPSTToMBOX does,
+        // Runs ReadFolderStructure in mode 0 for each source file into one store, as ConvertMBOXToPST does,
         // and returns the subjects stored per file.
         private static ILookup<string, string> Convert(frmMainControl form)
         {
