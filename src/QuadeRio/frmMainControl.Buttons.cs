@@ -4,8 +4,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using System.Net.Mail;
-using System.IO.IsolatedStorage;
 using System.Threading;
 using System.Collections;
 
@@ -67,7 +65,7 @@ namespace QuadeRio
         delegate void SetPbarMax(int Total);
         delegate void CountCallback(int Total);
         #endregion
-        #region new fields
+        #region fields
         private bool overwrite;
         private Thread m_conv_thread;
         private int conversion_type;
@@ -81,8 +79,6 @@ namespace QuadeRio
         private Button browse_button;
         private string output_type;
         #endregion
-        #region properties
-        #endregion
 
         #region start button event
         private void start_button_Click(object sender, EventArgs e) 
@@ -95,8 +91,7 @@ namespace QuadeRio
                 {
                     blIsCancelPressed = true;
                     string strMessageBoxText = "Do you want to overwrite any Existing file?";
-                    System.Windows.Forms.MessageBoxButtons msgbtn = MessageBoxButtons.YesNo;
-                    DialogResult result = MessageBox.Show(strMessageBoxText, strMessageBoxCaption, msgbtn, MessageBoxIcon.Question);
+                    DialogResult result = MessageBox.Show(strMessageBoxText, strMessageBoxCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     // Only Yes sets overwrite, and any other answer clears it, so the latest
                     // answer replaces an earlier one.
                     if (result == DialogResult.Yes) overwrite = true; else overwrite = false;
@@ -114,8 +109,7 @@ namespace QuadeRio
                     if(srcMboxFiles.Count==0)
                     {
                         string strMessage = "Must select at least one source mailbox!";
-                        System.Windows.Forms.MessageBoxButtons msgBtn = MessageBoxButtons.OK;
-                        DialogResult result = MessageBox.Show(strMessage, strMessageBoxCaption, msgBtn, MessageBoxIcon.Warning);
+                        MessageBox.Show(strMessage, strMessageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                       
                         return;
                     }
@@ -135,7 +129,7 @@ namespace QuadeRio
                                 // also creates any missing parent folders.
                                 if(!Directory.Exists(txtTargetPath.Text)) 
                                 {
-                                    DirectoryInfo dirInfo = Directory.CreateDirectory(txtTargetPath.Text);
+                                    Directory.CreateDirectory(txtTargetPath.Text);
                                 }
                                 // The inputs are locked while the worker runs, so the format and
                                 // source cannot change under it.
@@ -164,8 +158,7 @@ namespace QuadeRio
                     else
                     {
                         string strMessage = "Output file name cannot be empty!";
-                        System.Windows.Forms.MessageBoxButtons msgBtn = MessageBoxButtons.OK;
-                        DialogResult result = MessageBox.Show(strMessage, strMessageBoxCaption, msgBtn, MessageBoxIcon.Warning);
+                        MessageBox.Show(strMessage, strMessageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;                        
                     }
                 }
@@ -199,19 +192,16 @@ namespace QuadeRio
                 oDir = BrowseFolderDialog.SelectedPath;
                 oDir += @"\SyveTra" + timestamp;
                 // The folder is created as soon as it is chosen, even if Start is never pressed.
-                DirectoryInfo dirInfo= System.IO.Directory.CreateDirectory(oDir);
+                System.IO.Directory.CreateDirectory(oDir);
                 txtTargetPath.Text = oDir;
                 output_type = "directory";
             } 
             else if (conversion_type == 0) 
             {
-                DateTime T = System.DateTime.Now;
-
-                timestamp = T.ToString("yyyyMMdd-HHmmss");
-                String str = "SyveTra".ToString() + timestamp;
+                timestamp = System.DateTime.Now.ToString("yyyyMMdd-HHmmss");
                 // This suggests the same timestamped name as the folder case, and the user may
                 // change it.
-                saveDialog.FileName = str;
+                saveDialog.FileName = "SyveTra" + timestamp;
                 if (saveDialog.ShowDialog() == DialogResult.OK) 
                 {
                     txtTargetPath.Text = saveDialog.FileName;

@@ -1,11 +1,7 @@
 using System;
-using System.ComponentModel;
-using System.Data;
 using System.IO;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using Aspose.Email;
 using Aspose.Email.Mail;
 using Aspose.Email.Outlook;
@@ -14,7 +10,6 @@ using Aspose.Email.Formats;
 using static SautinSoft.UseOffice;
 using iTextSharp.text.pdf; 
 using NReco.PdfGenerator; 
-using System.Data.SqlClient; 
 using Aspose.Email.Formats.Mbox;
 using Aspose.Email.Printing;
 
@@ -73,9 +68,9 @@ namespace QuadeRio
 
                             #region Save message in the required format
                             //PST
-                            if (iSavingType == (Int32)(enumSavingOptions.PST))
+                            if (iSavingType == (Int32)enumSavingOptions.PST)
                             {
-                                string sMessageID = folderInfo_Write.AddMessage(mapiMessage);
+                                folderInfo_Write.AddMessage(mapiMessage);
                             }
                             else
                             //All Other Types of Saving Accepting MailMessage as input 
@@ -90,7 +85,6 @@ namespace QuadeRio
                                     strFileName = folderPath + "\\" + strConvertFileName + ".msg";
                                     if(File.Exists(strFileName))
                                     {
-                                        strFileName = String.Empty;
                                         strFileName = folderPath + "\\" + strConvertFileName + "_" + iCount + ".msg";
                                     }
                                     try
@@ -116,7 +110,6 @@ namespace QuadeRio
                                         strFileName = folderPath + "\\" + strConvertFileName + "";
                                         if (File.Exists(strFileName))
                                         {
-                                            strFileName = String.Empty;
                                             strFileName = folderPath + "\\" + strConvertFileName + "_" + iCount + "";
                                         }
                                         try
@@ -143,7 +136,6 @@ namespace QuadeRio
                                             strFileName = folderPath + "\\" + strConvertFileName + "";
                                             if (File.Exists(strFileName))
                                             {
-                                                strFileName = String.Empty;
                                                 strFileName = folderPath + "\\" + strConvertFileName + "_" + iCount + "";
                                             }
                                             try
@@ -232,7 +224,6 @@ namespace QuadeRio
                                     strFileName = folderPath + "\\" + strConvertFileName + ".eml";
                                     if (File.Exists(strFileName))
                                     {
-                                        strFileName = String.Empty;
                                         strFileName = folderPath + "\\" + strConvertFileName + "_" + iCount + ".eml";
                                     }
                                     try
@@ -328,7 +319,6 @@ namespace QuadeRio
                                         strFileName = folderPath + "\\" + strConvertFileName + "";
                                         if (File.Exists(strFileName))
                                         {
-                                            strFileName = String.Empty;
                                             strFileName = folderPath + "\\" + strConvertFileName + "_" + iCount + "";
                                         }
                                         try
@@ -493,7 +483,6 @@ namespace QuadeRio
                                         strFileName = folderPath + "\\" + strConvertFileName + "";
                                         if (File.Exists(strFileName))
                                         {
-                                            strFileName = String.Empty;
                                             strFileName = folderPath + "\\" + strConvertFileName + "_" + iCount + "";
                                         }
                                         try
@@ -509,7 +498,7 @@ namespace QuadeRio
 
                                         MailPrinter printer = new MailPrinter();
                                         printer.FormattingFlags = 0;
-                                        printer.Print(msgPrint, strFileName, (PrintFormat)0);
+                                        printer.Print(msgPrint, strFileName, PrintFormat.Xps);
                                         if (File.Exists(strHtmlFile)) File.Delete(strHtmlFile);
                                     }
                                     catch
@@ -605,7 +594,6 @@ namespace QuadeRio
                                         strFileName = folderPath + "\\" + strConvertFileName + "";
                                         if (File.Exists(strFileName))
                                         {
-                                            strFileName = String.Empty;
                                             strFileName = folderPath + "\\" + strConvertFileName + "_" + iCount + "";
                                         }
                                         try
@@ -619,7 +607,7 @@ namespace QuadeRio
                                         if (File.Exists(strFileName)) File.Delete(strFileName);
                                         else strFileName = folderPath + "\\" + iCount + "";
 
-                                        m_office.ConvertFile(strHtmlFile, strFileName, (eDirection)21);
+                                        m_office.ConvertFile(strHtmlFile, strFileName, eDirection.HTML_to_DOC);
                                         if (File.Exists(strHtmlFile)) File.Delete(strHtmlFile);
                                     }
                                     catch
@@ -715,7 +703,6 @@ namespace QuadeRio
                                         strFileName = folderPath + "\\" + strConvertFileName + "";
                                         if (File.Exists(strFileName))
                                         {
-                                            strFileName = String.Empty;
                                             strFileName = folderPath + "\\" + strConvertFileName + "_" + iCount + "";
                                         }
                                         try
@@ -729,7 +716,7 @@ namespace QuadeRio
                                         if (File.Exists(strFileName)) File.Delete(strFileName);
                                         else strFileName = folderPath + "\\" + iCount + "";
 
-                                        m_office.ConvertFile(strHtmlFile, strFileName, (eDirection)19);
+                                        m_office.ConvertFile(strHtmlFile, strFileName, eDirection.HTML_to_DOCX);
                                         if (File.Exists(strHtmlFile)) File.Delete(strHtmlFile);
                                     }
                                     catch
@@ -757,7 +744,7 @@ namespace QuadeRio
                 }
                 #endregion
                 #region Close MBOX Writer
-                if (iSavingType == (Int32)(enumSavingOptions.Mbox))
+                if (iSavingType == (Int32)enumSavingOptions.Mbox)
                 {
                     if (mboxWriter != null) mboxWriter.Dispose();
                 }

@@ -109,7 +109,7 @@ namespace QuadeRio
 		{
 			// The demo edition hides cmdMerge. The full edition shows it and starts with picCancel
 			// disabled.
-			if ((this.blDemo) == true) {
+			if (this.blDemo) {
 				this.cmdMerge.Visible = false;
 			} else {
 				this.cmdMerge.Visible = true;
@@ -125,9 +125,7 @@ namespace QuadeRio
 			// saveDialog.FileName holds the timestamped name without extension. ConvertMBOXToPST
 			// later uses it as the store display name, while the target path adds the extension.
 			this.strFolderName = "\u0050\u0065\u0072\u0073\u006f\u006e\u0061\u006c\u0020\u0046\u006f\u006c\u0064\u0065\u0072\u0073";
-			string strFileName = String.Empty;
-			DateTime dt = DateTime.Now;
-			strFileName = dt.ToString("\u0064\u0064\u004d\u004d\u0079\u0079\u0079\u0079\u0048\u0068\u006d\u006d\u0073\u0073");
+			string strFileName = DateTime.Now.ToString("\u0064\u0064\u004d\u004d\u0079\u0079\u0079\u0079\u0048\u0068\u006d\u006d\u0073\u0073");
 			strFileName = "\u004f\u0075\u0074\u006c\u006f\u006f\u006b\u0050\u0065\u0072\u0073\u006f\u006e\u0061\u006c" + strFileName;
 			this.saveDialog.FileName = strFileName;
 			this.txtTargetPath.Text = this.txtTargetPath.Text + "\\" + strFileName + "\u002e\u0070\u0073\u0074";
@@ -165,8 +163,8 @@ namespace QuadeRio
 				// Characters not allowed in Windows file names, plus tab and newline, become
 				// underscores. A null Subject or From throws inside the try and leaves the part
 				// empty.
-				if (msg.Subject.ToString().Length > 0) {
-					strSubject = msg.Subject.ToString();
+				if (msg.Subject.Length > 0) {
+					strSubject = msg.Subject;
 					strSubject = strSubject.Replace(':', '_');
 					strSubject = strSubject.Replace('*', '_');
 					strSubject = strSubject.Replace('?', '_');
@@ -249,16 +247,16 @@ namespace QuadeRio
 				// Cancel is checked only between files, so a file that is already being read
 				// finishes first.
 				for (int i = 0; i < this.srcMboxFiles.Count; i++) {
-					if ((this.blIsCancelPressed) == true)
+					if (this.blIsCancelPressed)
 						break;
 					FolderInfo folderInfo = null;
 					string strFolderNameToBeCreated = string.Empty;
 					// The top folder is named after the last segment of the source directory. This
 					// runs once per file. If creating it throws for any reason, the predefined
 					// Inbox is used instead.
-					int iIndex = strSourceDirectory.ToString().LastIndexOf('\\');
+					int iIndex = strSourceDirectory.LastIndexOf('\\');
 					if (iIndex != -1) {
-						strFolderNameToBeCreated = strSourceDirectory.ToString().Substring(iIndex + 1);
+						strFolderNameToBeCreated = strSourceDirectory.Substring(iIndex + 1);
 						try {
 							folderInfo = eImportPst.CreatePredefinedFolder(strFolderNameToBeCreated, StandardIpmFolder.Inbox);
 						} catch {
@@ -271,14 +269,13 @@ namespace QuadeRio
 					// "C:\Mail\A\B\x.mbox" leave "A\B\x.mbox". Every listed file must start with
 					// strSourceDirectory plus a separator, or the offsets are wrong.
 					string strSubFolderName = srcMboxFiles[i].ToString().Substring(length + 1);
-					iIndex = strSourceDirectory.ToString().LastIndexOf('\\');
+					iIndex = strSourceDirectory.LastIndexOf('\\');
       				// The tree is rebuilt only when the source directory contains a separator.
       				// Otherwise the file's items go straight into the folder created above.
       				if (iIndex != -1) {
       					int iSubFolderIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
       					if (iSubFolderIndex != -1) {
-      						string strCurrentMboxName = srcMboxFiles[i].ToString().Substring(iSubFolderIndex + 1);
-      						this.strCurrentMboxName = strCurrentMboxName;
+      						this.strCurrentMboxName = srcMboxFiles[i].ToString().Substring(iSubFolderIndex + 1);
       					}
       					// Walks the relative path one segment at a time, reusing a subfolder that
       					// already exists and adding only missing ones. The last segment, the file
@@ -308,7 +305,7 @@ namespace QuadeRio
 				eImportPst.Dispose();
 				eImportPst = null;
 				string strMessage;
-				if ((this.blIsCancelPressed) == true)
+				if (this.blIsCancelPressed)
 					strMessage = "\u0043\u006f\u006e\u0076\u0065\u0072\u0073\u0069\u006f\u006e\u0020\u0068\u0061\u0073\u0020\u0062\u0065\u0065\u006e\u0020\u0073\u0075\u0063\u0063\u0065\u0073\u0073\u0066\u0075\u006c\u0079\u0020\u0043\u0061\u006e\u0063\u0065\u006c\u006c\u0065\u0064\u002e";
 				else
 					strMessage = "\u0043\u006f\u006e\u0076\u0065\u0072\u0073\u0069\u006f\u006e\u0020\u0068\u0061\u0073\u0020\u0062\u0065\u0065\u006e\u0020\u0073\u0075\u0063\u0063\u0065\u0073\u0073\u0066\u0075\u006c\u006c\u0079\u0020\u0063\u006f\u006d\u0070\u006c\u0065\u0074\u0065\u0064\u002e\u000A\u000A\u0054\u006f\u0020\u0061\u0063\u0063\u0065\u0073\u0073\u0020\u0074\u0068\u0065\u0020\u0063\u006f\u006e\u0076\u0065\u0072\u0074\u0065\u0064\u0020\u0064\u0061\u0074\u0061\u0020\u0070\u006c\u0065\u0061\u0073\u0065\u0020\u0063\u006c\u0069\u0063\u006b\u0020\u0049\u006e\u0066\u006f\u0072\u006d\u0061\u0074\u0069\u006f\u006e\u0020\u0069\u006e\u0020\u0074\u0068\u0065\u0020\u0061\u0020\u006e\u0061\u0076\u0069\u0067\u0061\u0074\u0069\u006f\u006e\u0020\u0062\u0061\u0072\u002e\u000A\u000A\u004e\u006f\u0074\u0065\u003a\u0020\u0050\u0072\u0065\u0073\u0073\u0020\u0043\u004f\u004e\u0054\u0052\u004f\u004c\u0020\u002b\u0020\u0043\u0020\u006b\u0065\u0079\u0020\u0069\u006e\u0020\u004f\u0075\u0074\u006c\u006f\u006f\u006b\u0020\u0074\u006f\u0020\u0063\u006f\u0070\u0079\u0020\u0074\u0068\u0065\u0020\u0073\u0065\u006c\u0065\u0063\u0074\u0065\u0064\u0020\u0069\u0074\u0065\u006d\u00a0\u0075\u006e\u0064\u0065\u0072\u0020\u0049\u006e\u0066\u006f\u0072\u006d\u0061\u0074\u0069\u006f\u006e\u002e";
@@ -319,23 +316,23 @@ namespace QuadeRio
 				// string stays empty, Directory.Exists is false, and no folder is opened.
 				int iFolderLocationIndex = this.txtTargetPath.Text.LastIndexOf('\\');
 				if (iFolderLocationIndex != -1) {
-					strFolderToBeBrowsed = this.txtTargetPath.Text.Substring(0);
+					strFolderToBeBrowsed = this.txtTargetPath.Text;
 					strFolderToBeBrowsed = strFolderToBeBrowsed.Remove(iFolderLocationIndex + 1);
 				}
 				// Controls are reset before the modal message boxes block this thread.
 				ResetControls();
-				DialogResult result = TopMostMessageBox.Show(strMessage, this.strMessageBoxCaption);
-				if ((this.blDemo) == true) {
+				TopMostMessageBox.Show(strMessage, this.strMessageBoxCaption);
+				if (this.blDemo) {
 					strMessage = "\u0044\u0065\u006d\u006f\u0020\u0056\u0065\u0072\u0073\u0069\u006f\u006e\u0020\u0069\u0073\u0020\u004c\u0069\u006d\u0069\u0074\u0065\u0064\u0020\u0074\u006f\u0020\u0043\u006f\u006e\u0076\u0065\u0072\u0074\u0020\u006f\u006e\u006c\u0079\u0020\u0032\u0020\u004d\u0042\u0020\u0050\u0065\u006e\u0064\u0072\u0069\u0076\u0065\u002f\u0050\u0053\u0054\u002f\u004f\u0073\u0074\u0020\u0046\u0069\u006c\u0065\u002e";
-					DialogResult dlgResult = TopMostMessageBox.Show(strMessage, this.strMessageBoxCaption);
+					TopMostMessageBox.Show(strMessage, this.strMessageBoxCaption);
 				}
-				if ((Directory.Exists(strFolderToBeBrowsed)) == true) {
-					Process pExec = Process.Start("\u0065\u0078\u0070\u006c\u006f\u0072\u0065\u0072", strFolderToBeBrowsed);
+				if (Directory.Exists(strFolderToBeBrowsed)) {
+					Process.Start("\u0065\u0078\u0070\u006c\u006f\u0072\u0065\u0072", strFolderToBeBrowsed);
 				}
 				// Failures from GetFileName or Process.Start are ignored, so the conversion still
 				// counts as finished.
 				try {
-					Process pExec = Process.Start(this.GetFileName(this.txtTargetPath.Text.Trim()));
+					Process.Start(this.GetFileName(this.txtTargetPath.Text.Trim()));
 				} catch {
 				}
 			} catch (Exception ex) {
